@@ -115,6 +115,8 @@ namespace MusicSource
                 string base_ = context.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
                 var query = context.Request.QueryString;
                 string name = Path.GetFileNameWithoutExtension(path);
+                // The song an /audio/ID/... or /lrc/ID.lrc path names, if any.
+                string[] song = Songs.FirstOrDefault(s => Path.GetDirectoryName(path) == "/audio/" + s[0] || Path.GetDirectoryName(path) == "/lrc" && s[0] == name);
                 byte[] body;
                 if (path == "/search")
                 {
@@ -145,13 +147,12 @@ namespace MusicSource
                     }
                     body = Json(Page(found, page), query["type"], query["kind"] == "collect" && collect != null ? collect[1] : null, base_);
                 }
-                else if (path.StartsWith("/audio/", StringComparison.Ordinal) && Songs.Any(s => "/audio/" + s[0] == Path.GetDirectoryName(path)))
+                else if (path.StartsWith("/audio/", StringComparison.Ordinal) && song != null)
                 {
-                    body = Mpeg(Convert.ToInt32(Songs.First(s => "/audio/" + s[0] == Path.GetDirectoryName(path))[4]));
+                    body = Mpeg(Convert.ToInt32(song[4]));
                 }
-                else if (path.StartsWith("/lrc/", StringComparison.Ordinal) && Songs.Any(s => s[0] == name))
+                else if (path.StartsWith("/lrc/", StringComparison.Ordinal) && song != null)
                 {
-                    string[] song = Songs.First(s => s[0] == name);
                     string artist = Artist(Album(song));
                     body = Encoding.UTF8.GetBytes(string.Format(
                         "[ti:{0}]\r\n[ar:{1}]\r\n[00:00.00]{0} - {1}\r\n[00:01.00][00:03.00]{0} (chorus)\r\n[00:02.00]{2}\r\n",
@@ -248,7 +249,7 @@ namespace MusicSource
                     { "Company", album[4] },
                     { "Language", album[5] },
                     { "Length", (seconds * 1000).ToString() },
-                    { "Size", Math.Round(Mpeg(seconds).Length / 1024.0, 1) + " KB" },
+                    { "Size", Math.Round(MpegSize(seconds) / 1024.0, 1) + " KB" },
                     { "BitRate", url("sq") != "" ? "320K" : url("hq") != "" ? "192K" : "128K" },
                     { "FlacUrl", "" },
                     { "AacUrl", "" },
@@ -271,8 +272,7 @@ namespace MusicSource
         /// </summary>
         static byte[] Mpeg(int seconds)
         {
-            int frames = seconds * 44100 / 1152;
-            byte[] data = new byte[frames * 417];
+            byte[] data = new byte[MpegSize(seconds)];
             for (int i = 0; i < data.Length; i += 417)
             {
                 data[i] = 0xFF;
@@ -281,6 +281,11 @@ namespace MusicSource
                 data[i + 3] = 0xC0;
             }
             return data;
+        }
+
+        static int MpegSize(int seconds)
+        {
+            return seconds * 44100 / 1152 * 417;
         }
     }
 }
