@@ -590,7 +590,7 @@ namespace MiviVio
             // the check simply ends.
             try
             {
-                string html = CommonHelper.GetHtmlContent("http://update.example/ver.html",Encoding.UTF8,"GET");
+                string html = CommonHelper.GetHtmlContent(new Uri(new Uri(Settings.Default.MusicServer), "ver.html").AbsoluteUri,Encoding.UTF8,"GET");
                 if (String.IsNullOrEmpty(html))
                     return;
                 var json = (JObject)JsonConvert.DeserializeObject(html);

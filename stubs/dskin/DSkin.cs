@@ -145,7 +145,10 @@ namespace DSkin.Controls
         public Color PressColor { get; set; }
     }
 
-    /// <summary>A row of tab items; clicking the n-th item selects the n-th page of TabControl.</summary>
+    /// <summary>
+    /// A row of tab items; clicking the n-th enabled item selects the n-th page of TabControl.
+    /// Disabled items are headings between groups of items.
+    /// </summary>
     public class DSkinTabBar : DSkinBaseControl
     {
         public TabControl TabControl { get; set; }
@@ -161,7 +164,10 @@ namespace DSkin.Controls
             Control item = e.Control;
             item.Click += delegate
             {
-                int index = Controls.GetChildIndex(item);
+                int index = 0;
+                for (int i = 0; i < Controls.GetChildIndex(item); i++)
+                    if (Controls[i].Enabled)
+                        index++;
                 if (TabControl != null && index < TabControl.TabPages.Count)
                     TabControl.SelectedIndex = index;
             };
