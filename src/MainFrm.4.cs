@@ -36,7 +36,9 @@ namespace MiviVio
             int i = 0;
             if (rdbColorUser.Checked)
             {
-                if (_isInit)
+                // At start and once the dialog has been shown, the saved colour is kept: the
+                // other radio's CheckedChanged follows the dialog and must not overwrite it.
+                if (_isInit || _isShowed)
                 {
                     // UserColor is stored as "R,G,B", so a saved "12,34,56" becomes
                     // Color.FromArgb(12, 34, 56).
@@ -46,7 +48,7 @@ namespace MiviVio
                         color = Color.FromArgb(Convert.ToInt32(rgb[0]), Convert.ToInt32(rgb[1]), Convert.ToInt32(rgb[2]));
                     }
                 }
-                else if (!_isShowed)
+                else
                 {
                     var dig = new ColorDialog();
                     if (dig.ShowDialog() == DialogResult.OK)
@@ -174,11 +176,14 @@ namespace MiviVio
                     {
                         var info = task.DwDownTaskInfo;
                         Xl.XL_QueryTaskInfoEx(task.TaskIntPtr, info);
-                        // XL_StartTask is called only when the queried stat is TscPause. UserPause
-                        // is cleared and the status cell is rewritten whatever the stat was.
+                        // XL_StartTask is called only when the queried stat is TscPause, and a
+                        // started task is counted in _downNum as timerDown_Tick counts its own, so
+                        // the status pass reaches it. UserPause is cleared and the status cell is
+                        // rewritten whatever the stat was.
                         if (info.stat == Xl.DownTaskStatus.TscPause)
                         {
-                            Xl.XL_StartTask(task.TaskIntPtr);
+                            if (Xl.XL_StartTask(task.TaskIntPtr))
+                                _downNum++;
                         }
                         task.UserPause = false;
                         ControlThreadSafe(myDowngrid, new MethodInvoker(() =>
@@ -201,12 +206,13 @@ namespace MiviVio
                     if (task.TaskIntPtr != IntPtr.Zero)
                     {
                         // Calls XL_DeleteTask with the task pointer and XL_DelTempFile with
-                        // TaskParam, then removes the grid row at the same index. _list is not
-                        // changed here.
+                        // TaskParam, then removes the task from _list and the grid row at the
+                        // same index, so the two stay in step.
                         Xl.XL_DeleteTask(task.TaskIntPtr);
                         Xl.XL_DelTempFile(task.TaskParam);
                         ControlThreadSafe(myDowngrid, new MethodInvoker(() =>
                         {
+                            _list.Remove(task);
                             myDowngrid.Rows.RemoveAt(index);
                         }));
                     }

@@ -695,11 +695,12 @@ namespace MiviVio
             rdbNameAuto.Checked = Settings.Default.NameChoose == 0;
             rdbNameUser.Checked = Settings.Default.NameChoose == 1;
             txtNameType.Text = Settings.Default.NameType;
-            chbProxy.Checked = Settings.Default.UseProxy;
             txtIp.Text = Settings.Default.ProxyIp;
             txtPort.Text = Settings.Default.ProxyPort;
             txtUserName.Text = Settings.Default.ProxyName;
             txtPwd.Text = Settings.Default.ProxyPwd;
+            // Checked after the proxy fields are filled, as its handler copies them.
+            chbProxy.Checked = Settings.Default.UseProxy;
             txtSignStr.Text = Settings.Default.UserSign;
             rdbDown128.Checked = Settings.Default.DownQuality == 0;//128kmp3
             rdbDown192.Checked = Settings.Default.DownQuality == 1;//192kmp3
