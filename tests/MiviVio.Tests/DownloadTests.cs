@@ -1,0 +1,144 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MiviVio.Properties;
+using Xunit;
+
+namespace MiviVio.Tests
+{
+    public class DownloadTests : IDisposable
+    {
+        readonly string _folder = Path.Combine(Path.GetTempPath(), "miviv-" + Guid.NewGuid().ToString("N"));
+
+        public DownloadTests()
+        {
+            Window.Fresh();
+            Settings.Default.DownBase = _folder;
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(_folder))
+                Directory.Delete(_folder, true);
+        }
+
+        static DataGridView Grid(Window window, string name)
+        {
+            return window.Get<DataGridView>(name);
+        }
+
+        static object Cell(Window window, string grid, int row, int column)
+        {
+            return window.UI(() => Grid(window, grid).Rows[row].Cells[column].Value);
+        }
+
+        [Fact]
+        public void CopiesEachLinkOfTheSelectedSong()
+        {
+            using (var window = new Window())
+            {
+                window.Search("Blue Road");
+                window.Select("mySearchGrid", 0);
+                var song = window.Songs[0];
+                var items = new[]
+                {
+                    Tuple.Create("copyNameMenuItem", "Lin Yi - Blue Road"),
+                    Tuple.Create("qQ空间专用地址ToolStripMenuItem", song.CopyUrl),
+                    Tuple.Create("k链接ToolStripMenuItem", song.SqUrl),
+                    Tuple.Create("k链接ToolStripMenuItem1", song.HqUrl),
+                    Tuple.Create("k链接ToolStripMenuItem2", song.LqUrl),
+                    Tuple.Create("图片链接ToolStripMenuItem", song.PicUrl),
+                    Tuple.Create("lRC地址ToolStripMenuItem", song.LrcUrl),
+                    Tuple.Create("高品质视频ToolStripMenuItem", song.MvUrl),
+                    Tuple.Create("高清MVToolStripMenuItem", song.VideoUrl),
+                };
+                foreach (var item in items)
+                {
+                    window.Menu(item.Item1);
+                    Assert.Equal(item.Item2, window.UI(() => Clipboard.GetText()));
+                }
+                // The source has no lossless file.
+                window.Menu("flac链接ToolStripMenuItem", true);
+                Form box = window.Dialog();
+                Assert.Equal("地址不存在", Window.Message(box));
+                Window.Answer(box, "OK");
+            }
+        }
+
+        [Fact]
+        public void DownloadsTheSelectedSongWithTagsCoverAndLyricsAndShowsItsFolder()
+        {
+            Settings.Default.DownPic = true;
+            using (var window = new Window())
+            {
+                window.Search("Harbor");
+                window.Select("mySearchGrid", 0);
+                window.Menu("超品质320KToolStripMenuItem");
+                Assert.Equal("Lin Yi-Harbor Lights", Cell(window, "myDowngrid", 0, 0));
+                string song = Path.Combine(_folder, "Lin Yi - Harbor Lights");
+                Window.WaitFor(() => File.Exists(song + ".lrc"));
+                Assert.Contains("[00:02.00]Blue Road", File.ReadAllText(song + ".lrc"));
+                var tag = TagLib.File.Create(song + ".mp3").Tag;
+                Assert.Equal("Harbor Lights", tag.Title);
+                Assert.Equal(new[] { "Lin Yi" }, tag.Performers);
+                Assert.Equal("Blue Road", tag.Album);
+                Assert.Equal(2u, tag.Track);
+                Assert.Equal(2019u, tag.Year);
+                Assert.Single(tag.Pictures);
+                Assert.Contains("Harbor Lights (chorus)", tag.Lyrics);
+                Assert.True(File.Exists(Path.Combine(_folder, "Blue Road.jpg")));
+                Assert.False(File.Exists(Path.Combine(_folder, "1002.jpg")));
+                Assert.Equal(0, window.UI(() => Grid(window, "myDowngrid").Rows.Count));
+                Assert.Equal(_folder, Cell(window, "myDownHistory", 0, 3));
+                window.Raise("myDownHistory", "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)));
+                Window.WaitFor(() => Window.Opened("Explorer").Contains(_folder));
+            }
+        }
+
+        [Fact]
+        public void DownloadsAllSongsOfAnAlbumIntoItsFolder()
+        {
+            Settings.Default.PathChoose = 1;
+            using (var window = new Window())
+            {
+                window.Search("https://music.163.com/#/album?id=21");
+                window.Menu("优先192KToolStripMenuItem");
+                string album = Path.Combine(_folder, "Blue Road");
+                var names = new[] { "01 - Blue Road.mp3", "02 - Harbor Lights.mp3", "03 - Slow River.mp3" };
+                Window.WaitFor(() => names.All(n => File.Exists(Path.Combine(album, n))));
+                Window.WaitFor(() => (int)window.UI(() => Grid(window, "myDownHistory").Rows.Count) == 3);
+            }
+        }
+
+        [Fact]
+        public void PausesResumesAndDeletesTasks()
+        {
+            Settings.Default.DownMax = 1;
+            using (var window = new Window())
+            {
+                window.Search("road");
+                window.UI(() =>
+                {
+                    window.Menu("优先128KToolStripMenuItem");
+                    window.Select("myDowngrid", 3, 4);
+                    window.Menu("pauseTaskMenu");
+                    window.Select("myDowngrid", 2);
+                    window.Menu("deleteTaskMenu");
+                    return null;
+                });
+                Assert.Equal(4, window.UI(() => Grid(window, "myDowngrid").Rows.Count));
+                Assert.Equal(4, window.UI(() => ((ICollection)window.Get<object>("_list")).Count));
+                Window.WaitFor(() => (int)window.UI(() => Grid(window, "myDowngrid").Rows.Count) == 2);
+                Assert.Equal("用户暂停", Cell(window, "myDowngrid", 0, 2));
+                Assert.Equal("ACDC Tribute-Thunder Road", ((string)Cell(window, "myDowngrid", 0, 0)).Replace("/", ""));
+                Assert.True(File.Exists(Path.Combine(_folder, "Lin Yi - Harbor Lights.mp3")));
+                window.Select("myDowngrid", 0, 1);
+                window.Menu("resumeTaskMenu");
+                Window.WaitFor(() => File.Exists(Path.Combine(_folder, "Mira;Kai - Road Home.mp3")) && File.Exists(Path.Combine(_folder, "ACDC Tribute - Thunder Road.mp3")));
+                Assert.False(File.Exists(Path.Combine(_folder, "Lin Yi - Slow River.mp3")));
+            }
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using System.Linq;
+using System.Windows.Forms;
+using DSkin.Controls;
+using DSkin.DirectUI;
+using MiviVio.Properties;
+using Un4seen.Bass;
+using Xunit;
+
+namespace MiviVio.Tests
+{
+    public class PlayerTests
+    {
+        public PlayerTests()
+        {
+            Window.Fresh();
+        }
+
+        static void DoubleClick(Window window, int row)
+        {
+            window.Raise("mySearchGrid", "OnCellContentDoubleClick", new DataGridViewCellEventArgs(1, row));
+        }
+
+        static string Playing(Window window)
+        {
+            return (string)window.UI(() => window.Get<DuiLabel>("labSongName").Text);
+        }
+
+        static BASSActive State(Window window)
+        {
+            return Bass.BASS_ChannelIsActive(window.Get<int>("_stream"));
+        }
+
+        static double Position(Window window)
+        {
+            int stream = window.Get<int>("_stream");
+            return Bass.BASS_ChannelBytes2Seconds(stream, Bass.BASS_ChannelGetPosition(stream));
+        }
+
+        [Fact]
+        public void DoubleClickPlaysTheSongAndShowsItsLyrics()
+        {
+            using (var window = new Window())
+            {
+                window.Search("Harbor");
+                DoubleClick(window, 0);
+                Assert.Equal("Lin Yi - Harbor Lights", Playing(window));
+                Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, State(window));
+                var panel = window.Get<Control>("myLrcPanel");
+                Assert.Equal(new[] { "Harbor Lights - Lin Yi", "Harbor Lights (chorus)", "Blue Road", "Harbor Lights (chorus)" },
+                    window.UI(() => panel.Controls.Cast<Control>().Select(c => c.Text).ToArray()));
+                Assert.Same(panel, window.UI(() => window.Get<TabControl>("myMainTab").SelectedTab));
+            }
+        }
+
+        [Fact]
+        public void DoubleClickOnAVideoOpensItInTheBrowser()
+        {
+            using (var window = new Window())
+            {
+                window.Raise("musicMenu", "OnItemClicked", new ToolStripItemClickedEventArgs(window.Get<ToolStripItem>("toolMenuYyt")));
+                window.Search("Night Train");
+                DoubleClick(window, 0);
+                Window.WaitFor(() => Window.Opened("Browser").Contains(window.Songs[0].SqUrl));
+                Assert.Equal("", Playing(window));
+            }
+        }
+
+        [Fact]
+        public void PausesAndResumes()
+        {
+            using (var window = new Window())
+            {
+                window.Search("Road Home");
+                DoubleClick(window, 0);
+                window.Click("btnPlay");
+                Assert.Equal(BASSActive.BASS_ACTIVE_PAUSED, State(window));
+                window.Click("btnPlay");
+                Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, State(window));
+            }
+        }
+
+        [Fact]
+        public void NextAndPreviousWrapAroundTheList()
+        {
+            using (var window = new Window())
+            {
+                window.Search("road");
+                DoubleClick(window, 4);
+                Assert.Equal("Mira;Kai - Road Home", Playing(window));
+                window.Click("btnNext");
+                Assert.Equal("Lin Yi - Blue Road", Playing(window));
+                window.Click("btnPriv");
+                Assert.Equal("Mira;Kai - Road Home", Playing(window));
+                window.Click("btnPriv");
+                Assert.Equal("AC/DC Tribute - Thunder Road", Playing(window));
+            }
+        }
+
+        [Fact]
+        public void ThePlayModeChoosesWhatPlaysAfterASong()
+        {
+            using (var window = new Window())
+            {
+                window.Search("road");
+                var modes = new[] { "随机播放", "单曲循环", "顺序播放" };
+                foreach (string mode in modes)
+                {
+                    window.Click("btnChangeMode");
+                    Assert.Equal(mode, window.UI(() => window.Get<DuiLabel>("labPlayMode").Text));
+                }
+                Assert.Equal(0, Settings.Default.LastPlayMode);
+                // In order: the next song follows the end of the first.
+                DoubleClick(window, 0);
+                Window.WaitFor(() => Playing(window) == "Lin Yi - Harbor Lights");
+                // Repeat one: the song starts again.
+                window.Click("btnChangeMode");
+                window.Click("btnChangeMode");
+                Window.WaitFor(() => Position(window) > 2);
+                Window.WaitFor(() => Position(window) < 1);
+                Assert.Equal("Lin Yi - Harbor Lights", Playing(window));
+                Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, State(window));
+            }
+        }
+
+        [Fact]
+        public void SeeksWhereTheProgressBarIsLet()
+        {
+            using (var window = new Window())
+            {
+                window.Search("Slow River");
+                DoubleClick(window, 0);
+                window.UI(() => window.Get<DSkinTrackBar>("timeProgress").Value = window.Get<DSkinTrackBar>("timeProgress").Maximum * 3 / 5);
+                window.Raise("timeProgress", "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                Assert.InRange(Position(window), 2.9, 3.4);
+            }
+        }
+
+        [Fact]
+        public void SetsTheVolumeAndMutes()
+        {
+            using (var window = new Window())
+            {
+                window.Search("Road Home");
+                DoubleClick(window, 0);
+                var volume = window.Get<DSkinTrackBar>("panelVolume");
+                window.UI(() => volume.Value = 30);
+                Assert.Equal(30, window.Get<int>("_currentVolume"));
+                window.Click("btnVolume");
+                Assert.Equal(0, window.UI(() => volume.Value));
+                Assert.Equal(30, window.Get<int>("_currentVolume"));
+                window.Click("btnVolume");
+                Assert.Equal(30, window.UI(() => volume.Value));
+            }
+        }
+    }
+}
