@@ -75,7 +75,7 @@ namespace MiviVio.Tests
                     Assert.Contains("发现新的版本", Window.Message(box));
                     Window.Answer(box, "Yes");
                     Window.WaitFor(() => Window.Opened("Browser").Contains(Window.Server + "download.html"));
-                    Window.WaitFor(() => DateTime.Now - Settings.Default.LastCheck < TimeSpan.FromMinutes(1));
+                    Window.WaitForUpdateCheck();
                 }
                 // Checked within the day, so no second prompt.
                 using (var window = new Window())
@@ -111,6 +111,7 @@ namespace MiviVio.Tests
                         string request = new StreamReader(client.GetStream()).ReadLine();
                         Assert.Equal("GET " + server + "ver.html HTTP/1.1", request);
                     }
+                    Window.WaitForUpdateCheck();
                 }
             }
             finally

@@ -69,6 +69,16 @@ namespace MiviVio.Tests
             Settings.Default.LastCheck = DateTime.Now;
         }
 
+        /// <summary>
+        /// Waits until the update check has saved its time, so that the next save of the settings
+        /// does not meet the check's save on the file.
+        /// </summary>
+        public static void WaitForUpdateCheck()
+        {
+            WaitFor(() => DateTime.Now - Settings.Default.LastCheck < TimeSpan.FromMinutes(1));
+            Thread.Sleep(1000);
+        }
+
         public T Get<T>(string field)
         {
             return (T)UI(() => typeof(MainFrm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form));
