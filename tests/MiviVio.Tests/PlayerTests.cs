@@ -112,12 +112,17 @@ namespace MiviVio.Tests
                 // In order: the next song follows the end of the first.
                 DoubleClick(window, 0);
                 Window.WaitFor(() => Playing(window) == "Lin Yi - Harbor Lights");
-                // Repeat one: the song starts again.
-                window.Click("btnChangeMode");
+                // Random: some song of the list follows.
                 window.Click("btnChangeMode");
                 Window.WaitFor(() => Position(window) > 2);
                 Window.WaitFor(() => Position(window) < 1);
-                Assert.Equal("Lin Yi - Harbor Lights", Playing(window));
+                Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, State(window));
+                // Repeat one: the song starts again.
+                window.Click("btnChangeMode");
+                string song = Playing(window);
+                Window.WaitFor(() => Position(window) > 2);
+                Window.WaitFor(() => Position(window) < 1);
+                Assert.Equal(song, Playing(window));
                 Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, State(window));
             }
         }
