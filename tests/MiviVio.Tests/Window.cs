@@ -39,13 +39,7 @@ namespace MiviVio.Tests
                 _serverStarted = true;
                 Registry.ClassesRoot.CreateSubKey(@"http\shell\open\command").SetValue("", "\"" + Path.Combine(Bin, "Browser.exe") + "\" \"%1\"");
                 Environment.CurrentDirectory = Bin;
-                var ui = new Thread(() =>
-                {
-                    foreach (Action run in Windows.GetConsumingEnumerable())
-                        run();
-                }) { IsBackground = true };
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.Start();
+                StartUIThread();
             }
             Settings.Default.MusicServer = server;
             // Past the first-run notice, which would wait for a click.
@@ -60,6 +54,17 @@ namespace MiviVio.Tests
                 _closed.Set();
             });
             Assert.True(shown.WaitOne(30000), "the window did not show");
+        }
+
+        static void StartUIThread()
+        {
+            var ui = new Thread(() =>
+            {
+                foreach (Action run in Windows.GetConsumingEnumerable())
+                    run();
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
         }
 
         /// <summary>Default settings, with the day's update check already done.</summary>
@@ -175,6 +180,7 @@ namespace MiviVio.Tests
         public static void Answer(Form dialog, string button)
         {
             dialog.Invoke(new Action(() => dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick()));
+            WaitFor(() => dialog.IsDisposed || !dialog.Visible);
         }
 
         /// <summary>The text of an open message box.</summary>
@@ -217,7 +223,10 @@ namespace MiviVio.Tests
                 Form.Close();
                 return null;
             });
-            _closed.WaitOne(30000);
+            // Mono at times keeps a loop running after a message box closes; later windows then
+            // go to a new UI thread.
+            if (!_closed.WaitOne(10000))
+                StartUIThread();
         }
     }
 }
