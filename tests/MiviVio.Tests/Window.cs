@@ -86,7 +86,7 @@ namespace MiviVio.Tests
 
         public T Get<T>(string field)
         {
-            return (T)UI(() => typeof(MainFrm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form));
+            return (T)UI(() => Field(field).GetValue(Form));
         }
 
         /// <summary>Calls a private method of the window on its UI thread.</summary>
@@ -104,16 +104,13 @@ namespace MiviVio.Tests
         {
             Action raise = () =>
             {
-                object target = typeof(MainFrm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(Form) ?? Form.Controls[name];
+                object target = Field(name)?.GetValue(Form) ?? Form.Controls[name];
                 target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == onEvent && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(args)).Invoke(target, new object[] { args });
             };
-            if (queued)
-                Form.BeginInvoke(raise);
-            else
-                Form.Invoke(raise);
+            Run(raise, queued);
         }
 
-        /// <summary>Clicks a button, label or menu item of the window.</summary>
+        /// <summary>Clicks a button or label of the window.</summary>
         public void Click(string name, bool queued = false)
         {
             Raise(name, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0), queued);
@@ -122,11 +119,16 @@ namespace MiviVio.Tests
         /// <summary>Picks a menu item of the window.</summary>
         public void Menu(string item, bool queued = false)
         {
-            Action click = () => Get<ToolStripItem>(item).PerformClick();
+            Run(() => Get<ToolStripItem>(item).PerformClick(), queued);
+        }
+
+        /// <summary>Runs an action on the UI thread, or queues it there without waiting.</summary>
+        void Run(Action action, bool queued)
+        {
             if (queued)
-                Form.BeginInvoke(click);
+                Form.BeginInvoke(action);
             else
-                Form.Invoke(click);
+                Form.Invoke(action);
         }
 
         /// <summary>Types text in the search box and presses Enter, then waits for the results.</summary>
@@ -152,7 +154,12 @@ namespace MiviVio.Tests
 
         public void Set(string field, object value)
         {
-            UI(() => { typeof(MainFrm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value); return null; });
+            UI(() => { Field(field).SetValue(Form, value); return null; });
+        }
+
+        static FieldInfo Field(string name)
+        {
+            return typeof(MainFrm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         /// <summary>Selects only the given rows of a grid, as a click would.</summary>
