@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using DSkin.Controls;
 using DSkin.DirectUI;
@@ -22,6 +24,11 @@ namespace MiviVio.Tests
 
         static string Playing(Window window)
         {
+            // A user sees the cover before the next click; Mono's PictureBox throws when a new cover is
+            // asked for while the last one still loads.
+            var cover = window.Get<PictureBox>("picSong");
+            var load = typeof(PictureBox).GetField("image_download", BindingFlags.NonPublic | BindingFlags.Instance);
+            Window.WaitFor(() => !(load.GetValue(cover) is WebClient client && client.IsBusy));
             return (string)window.UI(() => window.Get<DuiLabel>("labSongName").Text);
         }
 
