@@ -24,14 +24,9 @@ namespace MiviVio.Tests
                 Directory.Delete(_folder, true);
         }
 
-        static DataGridView Grid(Window window, string name)
-        {
-            return window.Get<DataGridView>(name);
-        }
-
         static object Cell(Window window, string grid, int row, int column)
         {
-            return window.UI(() => Grid(window, grid).Rows[row].Cells[column].Value);
+            return window.UI(() => window.Get<DataGridView>(grid).Rows[row].Cells[column].Value);
         }
 
         [Fact]
@@ -90,7 +85,7 @@ namespace MiviVio.Tests
                 Assert.Contains("Harbor Lights (chorus)", tag.Lyrics);
                 Assert.True(File.Exists(Path.Combine(_folder, "Blue Road.jpg")));
                 Assert.False(File.Exists(Path.Combine(_folder, "1002.jpg")));
-                Assert.Equal(0, window.UI(() => Grid(window, "myDowngrid").Rows.Count));
+                Assert.Equal(0, window.Rows("myDowngrid"));
                 Assert.Equal(_folder, Cell(window, "myDownHistory", 0, 3));
                 window.Raise("myDownHistory", "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)));
                 Window.WaitFor(() => Window.Opened("Explorer").Contains(_folder));
@@ -108,7 +103,7 @@ namespace MiviVio.Tests
                 string album = Path.Combine(_folder, "Blue Road");
                 var names = new[] { "01 - Blue Road.mp3", "02 - Harbor Lights.mp3", "03 - Slow River.mp3" };
                 Window.WaitFor(() => names.All(n => File.Exists(Path.Combine(album, n))));
-                Window.WaitFor(() => (int)window.UI(() => Grid(window, "myDownHistory").Rows.Count) == 3);
+                Window.WaitFor(() => window.Rows("myDownHistory") == 3);
             }
         }
 
@@ -128,9 +123,9 @@ namespace MiviVio.Tests
                     window.Menu("deleteTaskMenu");
                     return null;
                 });
-                Assert.Equal(4, window.UI(() => Grid(window, "myDowngrid").Rows.Count));
+                Assert.Equal(4, window.Rows("myDowngrid"));
                 Assert.Equal(4, window.UI(() => ((ICollection)window.Get<object>("_list")).Count));
-                Window.WaitFor(() => (int)window.UI(() => Grid(window, "myDowngrid").Rows.Count) == 2);
+                Window.WaitFor(() => window.Rows("myDowngrid") == 2);
                 Assert.Equal("用户暂停", Cell(window, "myDowngrid", 0, 2));
                 Assert.Equal("ACDC Tribute-Thunder Road", ((string)Cell(window, "myDowngrid", 0, 0)).Replace("/", ""));
                 Assert.True(File.Exists(Path.Combine(_folder, "Lin Yi - Harbor Lights.mp3")));

@@ -17,11 +17,6 @@ namespace MiviVio.Tests
             Window.Fresh();
         }
 
-        static void DoubleClick(Window window, int row)
-        {
-            window.Raise("mySearchGrid", "OnCellContentDoubleClick", new DataGridViewCellEventArgs(1, row));
-        }
-
         static string Playing(Window window)
         {
             // A user sees the cover before the next click; Mono's PictureBox throws when a new cover is
@@ -49,7 +44,7 @@ namespace MiviVio.Tests
             using (var window = new Window())
             {
                 window.Search("Harbor");
-                DoubleClick(window, 0);
+                window.DoubleClick(0);
                 Assert.Equal("Lin Yi - Harbor Lights", Playing(window));
                 Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, State(window));
                 var panel = window.Get<Control>("myLrcPanel");
@@ -66,7 +61,7 @@ namespace MiviVio.Tests
             {
                 window.Raise("musicMenu", "OnItemClicked", new ToolStripItemClickedEventArgs(window.Get<ToolStripItem>("toolMenuYyt")));
                 window.Search("Night Train");
-                DoubleClick(window, 0);
+                window.DoubleClick(0);
                 Window.WaitFor(() => Window.Opened("Browser").Contains(window.Songs[0].SqUrl));
                 Assert.Equal("", Playing(window));
             }
@@ -78,7 +73,7 @@ namespace MiviVio.Tests
             using (var window = new Window())
             {
                 window.Search("Road Home");
-                DoubleClick(window, 0);
+                window.DoubleClick(0);
                 window.Click("btnPlay");
                 Assert.Equal(BASSActive.BASS_ACTIVE_PAUSED, State(window));
                 window.Click("btnPlay");
@@ -92,7 +87,7 @@ namespace MiviVio.Tests
             using (var window = new Window())
             {
                 window.Search("road");
-                DoubleClick(window, 4);
+                window.DoubleClick(4);
                 Assert.Equal("Mira;Kai - Road Home", Playing(window));
                 window.Click("btnNext");
                 Assert.Equal("Lin Yi - Blue Road", Playing(window));
@@ -117,7 +112,7 @@ namespace MiviVio.Tests
                 }
                 Assert.Equal(0, Settings.Default.LastPlayMode);
                 // In order: the next song follows the end of the first.
-                DoubleClick(window, 0);
+                window.DoubleClick(0);
                 Window.WaitFor(() => Playing(window) == "Lin Yi - Harbor Lights");
                 // Random: some song of the list follows.
                 window.Click("btnChangeMode");
@@ -140,7 +135,7 @@ namespace MiviVio.Tests
             using (var window = new Window())
             {
                 window.Search("Slow River");
-                DoubleClick(window, 0);
+                window.DoubleClick(0);
                 window.UI(() => window.Get<DSkinTrackBar>("timeProgress").Value = window.Get<DSkinTrackBar>("timeProgress").Maximum * 3 / 5);
                 window.Raise("timeProgress", "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                 Assert.InRange(Position(window), 2.9, 3.4);
@@ -153,7 +148,7 @@ namespace MiviVio.Tests
             using (var window = new Window())
             {
                 window.Search("Road Home");
-                DoubleClick(window, 0);
+                window.DoubleClick(0);
                 var volume = window.Get<DSkinTrackBar>("panelVolume");
                 window.UI(() => volume.Value = 30);
                 Assert.Equal(30, window.Get<int>("_currentVolume"));

@@ -13,11 +13,6 @@ namespace MiviVio.Tests
             Window.Fresh();
         }
 
-        static int Rows(Window window)
-        {
-            return (int)window.UI(() => window.Get<DataGridView>("mySearchGrid").Rows.Count);
-        }
-
         [Fact]
         public void SearchesAKeywordOnTheSourceChosenFromTheMenu()
         {
@@ -28,7 +23,7 @@ namespace MiviVio.Tests
                 window.Search("road");
                 Assert.Equal(new[] { "Blue Road", "Harbor Lights", "Slow River", "Thunder Road", "Road Home" }, window.Songs.Select(s => s.SongName));
                 Assert.All(window.Songs, s => Assert.Equal("qq", s.Type));
-                Assert.Equal(5, Rows(window));
+                Assert.Equal(5, window.Rows("mySearchGrid"));
                 Assert.Equal("Lin Yi", window.UI(() => window.Get<DataGridView>("mySearchGrid").Rows[0].Cells[1].Value));
             }
         }
@@ -41,7 +36,7 @@ namespace MiviVio.Tests
                 window.Search("https://music.163.com/#/album?id=21");
                 Assert.Equal(new[] { "1", "2", "3" }, window.Songs.Select(s => s.TrackNum));
                 Assert.All(window.Songs, s => Assert.Equal("Blue Road", s.Album));
-                Assert.Equal(3, Rows(window));
+                Assert.Equal(3, window.Rows("mySearchGrid"));
             }
         }
 
@@ -51,7 +46,7 @@ namespace MiviVio.Tests
             using (var window = new Window())
             {
                 window.Search(" ");
-                Assert.Equal(10, Rows(window));
+                Assert.Equal(10, window.Rows("mySearchGrid"));
                 // There is no page before the first.
                 window.Menu("privPageMenuItem");
                 Assert.Equal(1, window.Get<int>("_pageIndex"));
@@ -59,7 +54,7 @@ namespace MiviVio.Tests
                 Assert.Equal(new[] { "Echo Valley", "Road Home" }, window.Songs.Select(s => s.SongName));
                 window.Searching(() => window.Menu("privPageMenuItem"));
                 Assert.Equal("Blue Road", window.Songs[0].SongName);
-                Assert.Equal(10, Rows(window));
+                Assert.Equal(10, window.Rows("mySearchGrid"));
             }
         }
 
@@ -76,7 +71,7 @@ namespace MiviVio.Tests
                 window.Select("mySearchGrid", 0);
                 window.Searching(() => window.Menu("searchAlbumMenuItem"));
                 Assert.Equal(new[] { "Two Voices", "Echo Valley", "Road Home" }, window.Songs.Select(s => s.SongName));
-                Assert.Equal(3, Rows(window));
+                Assert.Equal(3, window.Rows("mySearchGrid"));
             }
         }
     }

@@ -109,7 +109,7 @@ namespace MiviVio.Tests
                 Assert.Equal(1.5f, Settings.Default.LrcTime);
                 // Lyrics no longer take over the window.
                 window.Search("Harbor");
-                window.Raise("mySearchGrid", "OnCellContentDoubleClick", new DataGridViewCellEventArgs(1, 0));
+                window.DoubleClick(0);
                 Assert.Equal("mySearchPage", window.UI(() => window.Get<TabControl>("myMainTab").SelectedTab.Name));
             }
         }

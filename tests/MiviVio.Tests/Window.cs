@@ -162,6 +162,18 @@ namespace MiviVio.Tests
             return typeof(MainFrm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
+        /// <summary>Double-clicks a song of the search grid, as the user does to play it.</summary>
+        public void DoubleClick(int row)
+        {
+            Raise("mySearchGrid", "OnCellContentDoubleClick", new DataGridViewCellEventArgs(1, row));
+        }
+
+        /// <summary>The number of rows a grid shows.</summary>
+        public int Rows(string grid)
+        {
+            return (int)UI(() => Get<DataGridView>(grid).Rows.Count);
+        }
+
         /// <summary>Selects only the given rows of a grid, as a click would.</summary>
         public void Select(string grid, params int[] rows)
         {
