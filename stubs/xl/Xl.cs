@@ -45,7 +45,9 @@ namespace MiviVio
         class Task
         {
             public DownTaskParam Param;
-            public volatile DownTaskStatus Stat = DownTaskStatus.TscPause;
+            // A task that has never been started is stopped, not paused: only a started task
+            // that XL_StopTask stopped reports TscPause.
+            public volatile DownTaskStatus Stat = DownTaskStatus.TscStoppending;
             public int FailCode;
             public long Total, Done;
             public readonly Stopwatch Clock = new Stopwatch();

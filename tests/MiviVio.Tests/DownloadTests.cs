@@ -135,5 +135,25 @@ namespace MiviVio.Tests
                 Assert.False(File.Exists(Path.Combine(_folder, "Lin Yi - Slow River.mp3")));
             }
         }
+
+        [Fact]
+        public void AWaitingTaskPausedAndResumedWaitsItsTurn()
+        {
+            Settings.Default.DownMax = 1;
+            using (var window = new Window())
+            {
+                window.Search("road");
+                window.UI(() =>
+                {
+                    window.Select("mySearchGrid", 0, 1, 2);
+                    window.Menu("低品质128KToolStripMenuItem");
+                    window.Select("myDowngrid", 2);
+                    window.Menu("pauseTaskMenu");
+                    window.Menu("resumeTaskMenu");
+                    return null;
+                });
+                Window.WaitFor(() => Directory.Exists(_folder) && Directory.GetFiles(_folder, "*.mp3").Length == 3);
+            }
+        }
     }
 }
