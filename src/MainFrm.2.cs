@@ -741,7 +741,8 @@ namespace MiviVio
         }
 
         /// <summary>
-        /// Runs the delegate on the control's UI thread when called from elsewhere. Invoke is
+        /// Runs the delegate on the window's UI thread when called from elsewhere, asking the
+        /// window, which always has a handle, since a control not yet shown has none. Invoke is
         /// synchronous, so the worker waits for the update. Exceptions are written to the console
         /// and swallowed, and a null control or delegate does nothing.
         /// </summary>
@@ -751,9 +752,9 @@ namespace MiviVio
             {
                 if (function != null && control != null)
                 {
-                    if (control.InvokeRequired)
+                    if (InvokeRequired)
                     {
-                        control.Invoke(function);
+                        Invoke(function);
                     }
                     else
                     {

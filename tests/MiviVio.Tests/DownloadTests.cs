@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using MiviVio.Properties;
 using Xunit;
@@ -89,6 +90,26 @@ namespace MiviVio.Tests
                 Assert.Equal(_folder, Cell(window, "myDownHistory", 0, 3));
                 window.Raise("myDownHistory", "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)));
                 Window.WaitFor(() => Window.Opened("Explorer").Contains(_folder));
+            }
+        }
+
+        [Fact]
+        public void AddsTheHistoryRowOnTheWindowThreadBeforeTheDownloadTabIsShown()
+        {
+            using (var window = new Window())
+            {
+                int uiThread = 0, rowThread = 0;
+                window.UI(() =>
+                {
+                    uiThread = Thread.CurrentThread.ManagedThreadId;
+                    window.Get<DataGridView>("myDownHistory").RowsAdded += delegate { rowThread = Thread.CurrentThread.ManagedThreadId; };
+                    return null;
+                });
+                window.Search("Harbor");
+                window.Select("mySearchGrid", 0);
+                window.Menu("低品质128KToolStripMenuItem");
+                Window.WaitFor(() => rowThread != 0);
+                Assert.Equal(uiThread, rowThread);
             }
         }
 
