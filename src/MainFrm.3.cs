@@ -355,9 +355,6 @@ namespace MiviVio
                 {
                     return false;
                 }
-                // The row is added before the TaskInfo, so the new row and the new _list entry
-                // share the same index.
-                myDowngrid.Rows.Add(srResult.Artist + "-" + srResult.SongName, "0 KB/s", "排队中");
                 // The final folder is created now, but the file is first saved under ErrorSongs in
                 // the startup folder. ChangeId3 moves it into OriginalFolder after it finishes.
                 string fileDir = GetDownPath(srResult);
@@ -383,6 +380,9 @@ namespace MiviVio
                     OriginalFolder = fileInfo.FullName,
                     UserPause = false
                 };
+                // The row is added with the TaskInfo, once nothing can fail, so the new row and
+                // the new _list entry share the same index.
+                myDowngrid.Rows.Add(srResult.Artist + "-" + srResult.SongName, "0 KB/s", "排队中");
                 _list.Add(taskInfo);
                 // The timer may have stopped when the queue ran empty, so each new task restarts
                 // it.
@@ -405,9 +405,9 @@ namespace MiviVio
         /// </summary>
         private static string ToPathSegment(string value)
         {
-            // Slashes, backslashes and colons become "|". The pattern branch of GetDownPath later
-            // strips "|" from the whole path. The value must not be null.
-            string segment = value.Replace("/", "|").Replace("\\", "|").Replace(":", "|");
+            // Slashes, backslashes and colons are removed, so "AC/DC" becomes "ACDC" in every
+            // folder mode. Null becomes an empty string.
+            string segment = (value ?? "").Replace("/", "").Replace("\\", "").Replace(":", "");
             // A name made only of dots and spaces has its dots turned to underscores, so ".."
             // becomes "__" and cannot refer to a parent folder. An empty string stays empty.
             return segment.Trim('.', ' ').Length == 0 ? segment.Replace('.', '_') : segment;
@@ -584,9 +584,9 @@ namespace MiviVio
                 downPathType = downPathType.Replace("%COMP%", string.IsNullOrEmpty(srResult.Company) ? "" : ToPathSegment(srResult.Company.Trim()));
             }
             downPath = Path.Combine(downPath, downPathType.Trim());
-            // Removes ? * " < > | from the combined path, including the "|" left by ToPathSegment,
-            // but keeps ":" so a drive like "D:" survives. Base "D:\Music" with pattern "%ARTIST%"
-            // and artist "AC/DC" gives "D:\Music\ACDC".
+            // Removes ? * " < > | from the combined path, but keeps ":" so a drive like "D:"
+            // survives. Base "D:\Music" with pattern "%ARTIST%" and artist "AC/DC" gives
+            // "D:\Music\ACDC".
             return Regex.Replace(downPath, @"[?*""<>|]", "");
         }
 
@@ -678,9 +678,9 @@ namespace MiviVio
                     #region 错误处理
 
                     // After a failed download the task is stopped. If the failed URL is not yet
-                    // CopyUrl, it is retried once with CopyUrl under a new handle and the same
-                    // save path. If CopyUrl was already used, the task, its temporary file, its
-                    // row and its entry are removed and the slot is freed.
+                    // CopyUrl, the old handle is deleted and it is retried once with CopyUrl under
+                    // a new handle and the same save path. If CopyUrl was already used, the task,
+                    // its temporary file, its row and its entry are removed and the slot is freed.
                     case Xl.DownTaskStatus.TscError:
                         ControlThreadSafe(mySearchGrid, delegate
                          {
@@ -699,6 +699,7 @@ namespace MiviVio
                                  }
                                  else
                                  {
+                                     Xl.XL_DeleteTask(taskInfo.TaskIntPtr);
                                      taskInfo.TaskParam.szTaskUrl = taskInfo.SrResult.CopyUrl;
                                      taskInfo.TaskIntPtr = Xl.XL_CreateTask(taskInfo.TaskParam);
                                      Xl.XL_StartTask(taskInfo.TaskIntPtr);
@@ -736,9 +737,10 @@ namespace MiviVio
                     case Xl.DownTaskStatus.TscComplete:
                         // Removing the entry shifts later entries down one place, so the loop
                         // steps back to check the same index again. The decrement frees a slot for
-                        // the next start pass.
+                        // the next start pass. The finished task's handle is deleted.
                         i--;
                         _downNum--;
+                        Xl.XL_DeleteTask(taskInfo.TaskIntPtr);
                         ControlThreadSafe(mySearchGrid, delegate
                         {
                             myDowngrid.Rows[index1].Cells[2].Value = "下载完毕";
@@ -841,9 +843,12 @@ namespace MiviVio
                 string fileImgPath = Path.Combine(taskInfo.OriginalFolder, ToFileName(taskInfo.SrResult.SongId + ".jpg"));
 
                 // 根据文件格式，修改不同容器
-                if (newFile.Contains("ogg"))  //  ogg 歌曲
+                // The extension alone tells the format, as the folder or name may hold "ape" too.
+                string format = Path.GetExtension(newFile);
+                if (format == ".ogg")  //  ogg 歌曲
                 {
-                    TagLib.Tag tag = file.GetTag(TagTypes.Id3v1, true);
+                    // An Ogg file holds its tags in a Xiph comment.
+                    TagLib.Tag tag = file.GetTag(TagTypes.Xiph, true);
                     if (!string.IsNullOrEmpty(taskInfo.SrResult.SongName))
                     {
                         tag.Title = taskInfo.SrResult.SongName;
@@ -875,11 +880,11 @@ namespace MiviVio
                 else
                 {
                     TagLib.Tag tag;
-                    if (newFile.Contains("ape"))
+                    if (format == ".ape")
                     {
                         tag = file.GetTag(TagTypes.Ape, true);
                     }
-                    else if (newFile.Contains("flac"))
+                    else if (format == ".flac")
                     {
                         tag = file.GetTag(TagTypes.FlacMetadata, true);
                     }

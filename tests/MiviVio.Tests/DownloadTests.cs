@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using MiviVio.Music;
 using MiviVio.Properties;
 using Xunit;
 
@@ -66,6 +67,8 @@ namespace MiviVio.Tests
         [Fact]
         public void DownloadsTheSelectedSongWithTagsCoverAndLyricsAndShowsItsFolder()
         {
+            // The folder's name holds "ape", which must not choose the tag.
+            string folder = Settings.Default.DownBase = Path.Combine(_folder, "Escape");
             Settings.Default.DownPic = true;
             using (var window = new Window())
             {
@@ -73,10 +76,12 @@ namespace MiviVio.Tests
                 window.Select("mySearchGrid", 0);
                 window.Menu("超品质320KToolStripMenuItem");
                 Assert.Equal("Lin Yi-Harbor Lights", Cell(window, "myDowngrid", 0, 0));
-                string song = Path.Combine(_folder, "Lin Yi - Harbor Lights");
+                string song = Path.Combine(folder, "Lin Yi - Harbor Lights");
                 Window.WaitFor(() => File.Exists(song + ".lrc"));
                 Assert.Contains("[00:02.00]Blue Road", File.ReadAllText(song + ".lrc"));
-                var tag = TagLib.File.Create(song + ".mp3").Tag;
+                var file = TagLib.File.Create(song + ".mp3");
+                Assert.False(file.TagTypesOnDisk.HasFlag(TagLib.TagTypes.Ape));
+                var tag = file.Tag;
                 Assert.Equal("Harbor Lights", tag.Title);
                 Assert.Equal(new[] { "Lin Yi" }, tag.Performers);
                 Assert.Equal("Blue Road", tag.Album);
@@ -84,12 +89,12 @@ namespace MiviVio.Tests
                 Assert.Equal(2019u, tag.Year);
                 Assert.Single(tag.Pictures);
                 Assert.Contains("Harbor Lights (chorus)", tag.Lyrics);
-                Assert.True(File.Exists(Path.Combine(_folder, "Blue Road.jpg")));
-                Assert.False(File.Exists(Path.Combine(_folder, "1002.jpg")));
+                Assert.True(File.Exists(Path.Combine(folder, "Blue Road.jpg")));
+                Assert.False(File.Exists(Path.Combine(folder, "1002.jpg")));
                 Assert.Equal(0, window.Rows("myDowngrid"));
-                Assert.Equal(_folder, Cell(window, "myDownHistory", 0, 3));
+                Assert.Equal(folder, Cell(window, "myDownHistory", 0, 3));
                 window.Raise("myDownHistory", "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)));
-                Window.WaitFor(() => Window.Opened("Explorer").Contains(_folder));
+                Window.WaitFor(() => Window.Opened("Explorer").Contains(folder));
             }
         }
 
@@ -125,6 +130,39 @@ namespace MiviVio.Tests
                 var names = new[] { "01 - Blue Road.mp3", "02 - Harbor Lights.mp3", "03 - Slow River.mp3" };
                 Window.WaitFor(() => names.All(n => File.Exists(Path.Combine(album, n))));
                 Window.WaitFor(() => window.Rows("myDownHistory") == 3);
+            }
+        }
+
+        [Fact]
+        public void TagsADownloadedOggSong()
+        {
+            Directory.CreateDirectory(_folder);
+            File.Copy(Path.Combine(Window.Bin, "silence.ogg"), Path.Combine(_folder, "1002.ogg"));
+            using (var window = new Window())
+            {
+                window.Set("_searchText", "Harbor");
+                window.Call("ChangeId3", new TaskInfo
+                {
+                    SrResult = new SongResult { SongName = "Harbor Lights", Artist = "Lin Yi", Album = "Blue Road", TrackNum = "2", Year = "2019-05-01" },
+                    TaskParam = new Xl.DownTaskParam { szSavePath = _folder, szFilename = "1002.ogg" },
+                    OriginalFolder = _folder
+                });
+                var tag = TagLib.File.Create(Path.Combine(_folder, "Lin Yi - Harbor Lights.ogg")).Tag;
+                Assert.Equal(new object[] { "Harbor Lights", "Lin Yi", "Blue Road", 2u, 2019u }, new object[] { tag.Title, tag.FirstPerformer, tag.Album, tag.Track, tag.Year });
+            }
+        }
+
+        [Fact]
+        public void ASongWhoseFolderCannotBeMadeAddsNoRow()
+        {
+            Directory.CreateDirectory(_folder);
+            File.WriteAllText(Path.Combine(_folder, "Blue Road"), "");
+            Settings.Default.PathChoose = 1;
+            using (var window = new Window())
+            {
+                window.Search("https://music.163.com/#/album?id=21");
+                window.Menu("优先192KToolStripMenuItem");
+                Assert.Equal(0, window.Rows("myDowngrid"));
             }
         }
 

@@ -62,6 +62,10 @@ namespace MiviVio.Tests
                 window.UI(() => window.Get<DSkinRadioButton>("rdbDownAuto").Checked = true);
                 window.Set("_searchText", "back");
                 Assert.Equal("/music", window.Call("GetDownPath", Song()));
+                // A slash or colon in a name, or a missing name, leaves no illegal folder.
+                window.Set("_searchText", "https://music.163.com/#/album?id=21");
+                Assert.Equal("/music/Live 1", window.Call("GetDownPath", Song()));
+                Assert.Equal("/music", window.Call("GetDownPath", new SongResult()));
                 window.Set("_searchText", "https://music.163.com/#/artist?id=11");
                 Assert.Equal("/music/Lin Yi", window.Call("GetDownPath", new SongResult { Artist = "Lin Yi" }));
                 window.Set("_searchText", "https://music.163.com/#/playlist?id=31");
