@@ -73,8 +73,8 @@ namespace MiviVio
             // The progress bar fills the form width minus a fixed 518 pixels of other controls; a
             // 1000-pixel form gives a 482-pixel bar.
             timeProgress.Width = this.Width - 518;
-            // The tab bar height is derived from the form width minus 102.
-            dSkinTabBar1.Height = this.Width - 102;
+            // The tab bar height is derived from the form height minus 102.
+            dSkinTabBar1.Height = this.Height - 102;
         }
 
         /// <summary>
@@ -129,7 +129,11 @@ namespace MiviVio
             {
                 // 是随机
                 Random random = new Random(DateTime.Now.Millisecond);
-                Play(random.Next(0, _srList.Count));
+                // As in order, an empty list plays nothing.
+                if (_srList.Count > 0)
+                {
+                    Play(random.Next(0, _srList.Count));
+                }
             }
             else
             {
@@ -555,7 +559,7 @@ namespace MiviVio
                 else if (_searchText.Contains("sound"))
                 {
                     subTitle = "song";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=song/)\d+").Value;
+                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=sound/)\d+").Value;
                 }
                 else
                 {
@@ -786,7 +790,8 @@ namespace MiviVio
         {
             int rows = e.RowIndex;
             // The range check also rejects header clicks, which report a row index of -1.
-            if (_srList.Count > rows && rows >= 0)
+            // A failed search leaves _srList null, with only the no-results row to click.
+            if (_srList != null && _srList.Count > rows && rows >= 0)
             {
                 if (_srList[rows].Type == "bdy" || _srList[rows].Type == "yyt" || _srList[rows].Type == "xly")
                 {
@@ -1005,7 +1010,10 @@ namespace MiviVio
                 ofd.Filter = "(*.jpg,*.png,*.jpeg,*.bmp|*.jpg;*.png;*.jpeg;*.bmp";
                 if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
+                    // The last picture is disposed once replaced, which frees its file.
+                    Image oldImage = this.BackgroundImage;
                     this.BackgroundImage = Image.FromFile(ofd.FileName);
+                    oldImage?.Dispose();
                     Properties.Settings.Default.BackImagePath = ofd.FileName;
                     Properties.Settings.Default.Save();
                 }

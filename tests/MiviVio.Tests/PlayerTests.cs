@@ -82,6 +82,23 @@ namespace MiviVio.Tests
         }
 
         [Fact]
+        public void AFailedOrEmptySearchPlaysNothing()
+        {
+            using (var window = new Window("http://localhost:1/"))
+            {
+                // The source cannot be reached: only the no-results row is listed.
+                window.Search("road");
+                window.DoubleClick(0);
+                Settings.Default.MusicServer = Window.Server;
+                // Nothing is found, and the next song in random order is none.
+                window.Search("no such song");
+                window.Click("btnChangeMode");
+                window.Click("btnNext");
+                Assert.Equal("", Playing(window));
+            }
+        }
+
+        [Fact]
         public void NextAndPreviousWrapAroundTheList()
         {
             using (var window = new Window())

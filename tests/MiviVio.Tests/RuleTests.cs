@@ -98,6 +98,7 @@ namespace MiviVio.Tests
                 {
                     new[] { "http://www.xiami.com/album/12345?artist=1", "xm", "12345", "album" },
                     new[] { "https://music.163.com/#/playlist?id=31", "wy", "31", "collect" },
+                    new[] { "https://www.ximalaya.com/sound/1002", "xmly", "1002", "song" },
                     new[] { "https://example.org/song/1", "", "", "" },
                 };
                 foreach (string[] link in links)
