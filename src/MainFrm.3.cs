@@ -173,7 +173,8 @@ namespace MiviVio
 
         private void nextPageMenuItem_Click(object sender, EventArgs e)
         {
-            if (_srList.Count < 0)
+            // A failed search leaves _srList null.
+            if (_srList == null || _srList.Count < 0)
             {
                 return;
             }
@@ -194,6 +195,11 @@ namespace MiviVio
         {
             // The Tag of the clicked menu item chooses which field of the song is copied.
             ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
+            // The no-results row stands for no song.
+            if (_srList == null || _srList.Count <= 0)
+            {
+                return;
+            }
             // The first cell holds a 1-based row number, so a row showing 5 maps to _srList[4].
             // Only the first selected row is used.
             int index = Convert.ToInt32(mySearchGrid.SelectedRows[0].Cells[0].Value) - 1;
@@ -256,6 +262,11 @@ namespace MiviVio
         private void downFlacMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem downMenuItem = (ToolStripMenuItem)sender;
+            // The no-results row stands for no song.
+            if (_srList == null || _srList.Count <= 0)
+            {
+                return;
+            }
             // Tags that start with "all" queue every grid row; any other tag queues only the
             // selected rows. The full tag goes on to AddDownTask as the quality type.
             if (downMenuItem.Tag.ToString().StartsWith("all", StringComparison.Ordinal))
@@ -291,6 +302,11 @@ namespace MiviVio
         /// </summary>
         private void searchArtistMenuItem_Click(object sender, EventArgs e)
         {
+            // The no-results row stands for no song.
+            if (_srList == null || _srList.Count <= 0)
+            {
+                return;
+            }
             int index = Convert.ToInt32(mySearchGrid.SelectedRows[0].Cells[0].Value) - 1;
             Music.SongResult srResult = _srList[index];
             if (srResult == null)
@@ -309,6 +325,11 @@ namespace MiviVio
 
         private void searchAlbumMenuItem_Click(object sender, EventArgs e)
         {
+            // The no-results row stands for no song.
+            if (_srList == null || _srList.Count <= 0)
+            {
+                return;
+            }
             int index = Convert.ToInt32(mySearchGrid.SelectedRows[0].Cells[0].Value) - 1;
             Music.SongResult srResult = _srList[index];
             // A null result, an empty AlbumId or the id "0" means there is no album to open.

@@ -82,19 +82,23 @@ namespace MiviVio.Tests
         }
 
         [Fact]
-        public void AFailedOrEmptySearchPlaysNothing()
+        public void TheNoResultsRowStartsNothing()
         {
             using (var window = new Window("http://localhost:1/"))
             {
                 // The source cannot be reached: only the no-results row is listed.
                 window.Search("road");
                 window.DoubleClick(0);
+                window.Menu("nextPageMenuItem");
                 Settings.Default.MusicServer = Window.Server;
-                // Nothing is found, and the next song in random order is none.
+                // Nothing is found: the row's menu and the next song in random order do nothing.
                 window.Search("no such song");
+                foreach (string item in new[] { "copyNameMenuItem", "downQuickMenuItem", "优先128KToolStripMenuItem", "searchArtistMenuItem", "searchAlbumMenuItem" })
+                    window.Menu(item);
                 window.Click("btnChangeMode");
                 window.Click("btnNext");
                 Assert.Equal("", Playing(window));
+                Assert.Equal(0, window.Rows("myDowngrid"));
             }
         }
 
