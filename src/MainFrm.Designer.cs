@@ -11,7 +11,7 @@ namespace MiviVio
         /// <summary>
         /// Creates and places every control of the window, with the menus whose item Tags the
         /// handlers switch on, and wires each handler to its event. The fields are declared in
-        /// MainFrm.cs and Dispose is in MainFrm.4.cs.
+        /// MainFrm.cs and Dispose is in MainFrm.SettingsAndTasks.cs.
         /// </summary>
         private void InitializeComponent()
         {
