@@ -1039,7 +1039,7 @@ namespace MiviVio
             this.toolMenuMiui,
             this.toolMenuXmly});
             this.musicMenu.Name = "musicMenu";
-            this.musicMenu.ItemClicked += this.musicMeun_ItemClicked;
+            this.musicMenu.ItemClicked += this.musicMenu_ItemClicked;
             // gridMenu
             this.gridMenu.Items.AddRange(new ToolStripItem[] {
             this.privPageMenuItem,

@@ -1,7 +1,7 @@
 /*
  * Lists search results, changes the play mode display, copies song links and queues downloads,
  * then renames, tags and files each downloaded song. Context-menu handlers read the first cell of
- * a grid row as a 1-based index into _srList, then copy a link, run Seach again for a page, artist
+ * a grid row as a 1-based index into _srList, then copy a link, run Search again for a page, artist
  * or album, or pass songs to AddDownTask. AddDownTask sets each download to save under the
  * ErrorSongs folder, adds a row to myDowngrid and a TaskInfo to _list, and starts timerDown. Each
  * tick starts queued tasks up to txtDownMax, updates rows from task status and hands finished
@@ -168,7 +168,7 @@ namespace MiviVio
             {
                 _searchText = "http://www.app-echo.com/channel/" + Regex.Match(_searchText, @"(?<=channel/)\d+").Value + "?&page=" + _pageIndex;
             }
-            Seach();
+            Search();
         }
 
         private void nextPageMenuItem_Click(object sender, EventArgs e)
@@ -185,7 +185,7 @@ namespace MiviVio
             {
                 _searchText = "http://www.app-echo.com/channel/" + Regex.Match(_searchText, @"(?<=channel/)\d+").Value + "?&page=" + _pageIndex;
             }
-            Seach();
+            Search();
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace MiviVio
             {
                 _searchText = "http://www.app-echo.com/user/" + srResult.Artist;
             }
-            Seach();
+            Search();
         }
 
         private void searchAlbumMenuItem_Click(object sender, EventArgs e)
@@ -338,12 +338,12 @@ namespace MiviVio
             {
                 return;
             }
-            // Echo albums go through a channel URL and Seach, so the page menu items can page
+            // Echo albums go through a channel URL and Search, so the page menu items can page
             // through them.
             if (srResult.Type == "echo")
             {
                 _searchText = "http://www.app-echo.com/channel/" + srResult.AlbumId;
-                Seach();
+                Search();
                 return;
             }
             // Other sources load the album on a thread pool thread. A null or empty result keeps

@@ -232,11 +232,11 @@ namespace MiviVio
                 // Converts the bar value to a byte offset through bytes per bar unit. A
                 // 40,000,000-byte stream with Maximum 100 gives 400,000 bytes per unit, so value
                 // 25 gives 10,000,000 bytes.
-                long lenthByte = Un4seen.Bass.Bass.BASS_ChannelGetLength(_stream);
-                long totalBytes = lenthByte / timeProgress.Maximum;
+                long lengthByte = Un4seen.Bass.Bass.BASS_ChannelGetLength(_stream);
+                long totalBytes = lengthByte / timeProgress.Maximum;
                 int pos = timeProgress.Value * (int)totalBytes;
                 // 设置总时长
-                double totalTime = Un4seen.Bass.Bass.BASS_ChannelBytes2Seconds(_stream, lenthByte);
+                double totalTime = Un4seen.Bass.Bass.BASS_ChannelBytes2Seconds(_stream, lengthByte);
                 // 设置当前播放时间
                 double posTime = Un4seen.Bass.Bass.BASS_ChannelBytes2Seconds(_stream, pos);
                 // Only the time label changes during the drag, in "MMSS" form for both the
@@ -251,9 +251,9 @@ namespace MiviVio
             int posValue = timeProgress.Value;
 
             // 设置拖动
-            long lenthByte = Un4seen.Bass.Bass.BASS_ChannelGetLength(_stream);
+            long lengthByte = Un4seen.Bass.Bass.BASS_ChannelGetLength(_stream);
             // 设置总时长
-            double totalTime = Un4seen.Bass.Bass.BASS_ChannelBytes2Seconds(_stream, lenthByte);
+            double totalTime = Un4seen.Bass.Bass.BASS_ChannelBytes2Seconds(_stream, lengthByte);
             // Seeks in seconds rather than bytes: value × total ÷ Maximum. Value 25 of 100 on a
             // 240-second track gives 60 seconds, passed to the seconds overload of
             // BASS_ChannelSetPosition.
@@ -268,7 +268,7 @@ namespace MiviVio
         /// </summary>
         private void panelVolume_ValueChanged(object sender, EventArgs e)
         {
-            if (_isSlient)
+            if (_isSilent)
             {
                 return;
             }
@@ -289,18 +289,18 @@ namespace MiviVio
         }
 
         /// <summary>
-        /// Mute and unmute each change state only when Bass accepts the volume call. _isSlient is
+        /// Mute and unmute each change state only when Bass accepts the volume call. _isSilent is
         /// set before the slider moves, so the resulting ValueChanged event is ignored on mute and
         /// reapplies _currentVolume on unmute.
         /// </summary>
         private void btnVolume_MouseClick(object sender, DSkin.DirectUI.DuiMouseEventArgs e)
         {
-            if (!_isSlient)
+            if (!_isSilent)
             {
                 // 静音
                 if (Un4seen.Bass.Bass.BASS_ChannelSetAttribute(_stream, Un4seen.Bass.BASSAttribute.BASS_ATTRIB_VOL, 0.0f))
                 {
-                    _isSlient = true;
+                    _isSilent = true;
                     panelVolume.Value = 0;
                     btnVolume.NormalImage = MiviVio.Properties.Resources.sound_2;
                     btnVolume.HoverImage = MiviVio.Properties.Resources.sound_2hover;
@@ -311,7 +311,7 @@ namespace MiviVio
             {
                 if (Un4seen.Bass.Bass.BASS_ChannelSetAttribute(_stream, Un4seen.Bass.BASSAttribute.BASS_ATTRIB_VOL, _currentVolume / 100.0f))
                 {
-                    _isSlient = false;
+                    _isSilent = false;
                     panelVolume.Value = _currentVolume;
                     btnVolume.NormalImage = MiviVio.Properties.Resources.sound;
                     btnVolume.HoverImage = MiviVio.Properties.Resources.soundhover;
@@ -339,23 +339,23 @@ namespace MiviVio
         #region 搜索控件
 
         /// <summary>
-        /// Trims and stores the query, then clears the box; Seach puts the text back when it
+        /// Trims and stores the query, then clears the box; Search puts the text back when it
         /// finishes. The page index resets to 1 and the results tab is selected before the worker
         /// starts.
         /// </summary>
         private void btnSearch_Click(object sender, EventArgs e)
         {
             // 判断是否符合要求
-            string Keyword = txtSearch.Text.Trim();
+            string keyword = txtSearch.Text.Trim();
             txtSearch.Text = "";
-            _searchText = Keyword;
+            _searchText = keyword;
             _pageIndex = 1;
 
             this.myMainTab.SelectedTab = this.mySearchPage;
-            Seach();
+            Search();
         }
 
-        private void Seach()
+        private void Search()
         {
             // The search runs on a thread-pool worker. The button, grid and text box are disabled
             // first so no second search or double-click can run against a half-built list.
@@ -372,7 +372,7 @@ namespace MiviVio
                 {
                     // 是url地址
                     string type, id, subTitle;
-                    GetSearhParams(out type, out id, out subTitle);
+                    GetSearchParams(out type, out id, out subTitle);
                     _srList = SearchAction.Search(id, type, subTitle);
                 }
                 else
@@ -403,7 +403,7 @@ namespace MiviVio
         /// a look-behind regex. A failed match gives an empty id. For example, a link to the first
         /// host containing "album/12345" yields "xm", "album", "12345".
         /// </summary>
-        private void GetSearhParams(out string type, out string id, out string subTitle)
+        private void GetSearchParams(out string type, out string id, out string subTitle)
         {
             if (_searchText.Contains("xiami.com"))
             {
@@ -1040,7 +1040,7 @@ namespace MiviVio
         /// Each menu item's Tag holds the source code stored in _type for later keyword searches,
         /// and its caption becomes the select button's text; an item without a Tag throws here.
         /// </summary>
-        private void musicMeun_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void musicMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             ToolStripItem tsi = e.ClickedItem;
             this.btnSelect.Text = tsi.Text;

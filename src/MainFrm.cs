@@ -55,7 +55,7 @@ namespace MiviVio
         /// <summary>
         /// 是否静音=》布尔值
         /// </summary>
-        bool _isSlient;
+        bool _isSilent;
 
         /// <summary>
         /// Created once in InitBass with a 200 ms interval and started by PlaySong after a

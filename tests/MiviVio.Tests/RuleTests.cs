@@ -105,7 +105,7 @@ namespace MiviVio.Tests
                 {
                     window.Set("_searchText", link[0]);
                     var args = new object[3];
-                    window.Call("GetSearhParams", args);
+                    window.Call("GetSearchParams", args);
                     Assert.Equal(new object[] { link[1], link[2], link[3] }, args);
                 }
             }
