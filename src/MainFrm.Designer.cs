@@ -21,7 +21,7 @@ namespace MiviVio
             this.dSkinPanel9 = new DSkinPanel();
             this.btnSelect = new DSkinLabel();
             this.cmbSelect = new DSkinButton();
-            this.TxtUsernamePl = new DSkinPanel();
+            this.panelSearch = new DSkinPanel();
             this.txtSearch = new DSkinTextBox();
             this.btnSearch = new DSkinButton();
             this.dSkinTabBar1 = new DSkinTabBar();
@@ -124,10 +124,10 @@ namespace MiviVio
             this.rdbColorPicHeader = new DSkinRadioButton();
             this.rdbColorPicBtm = new DSkinRadioButton();
             this.dSkinLabel12 = new DSkinLabel();
-            this.rdbColorOpacity = new DSkinTrackBar();
+            this.trackColorOpacity = new DSkinTrackBar();
             this.panelBtm = new DSkinBaseControl();
             this.picSong = new PictureBox();
-            this.btnPriv = new DuiButton();
+            this.btnPrev = new DuiButton();
             this.btnPlay = new DuiButton();
             this.btnNext = new DuiButton();
             this.labSongName = new DuiLabel();
@@ -136,7 +136,7 @@ namespace MiviVio
             this.btnChangeMode = new DuiButton();
             this.labPlayMode = new DuiLabel();
             this.btnVolume = new DuiButton();
-            this.panelVolume = new DSkinTrackBar();
+            this.trackVolume = new DSkinTrackBar();
             this.musicMenu = new DSkinContextMenuStrip();
             this.gridMenu = new DSkinContextMenuStrip();
             this.downMenu = new DSkinContextMenuStrip();
@@ -159,7 +159,7 @@ namespace MiviVio
             this.toolMenuYyt = new ToolStripMenuItem();
             this.toolMenuMiui = new ToolStripMenuItem();
             this.toolMenuXmly = new ToolStripMenuItem();
-            this.privPageMenuItem = new ToolStripMenuItem();
+            this.prevPageMenuItem = new ToolStripMenuItem();
             this.nextPageMenuItem = new ToolStripMenuItem();
             this.downQuickMenuItem = new ToolStripMenuItem();
             this.copyNameMenuItem = new ToolStripMenuItem();
@@ -209,7 +209,7 @@ namespace MiviVio
             // dSkinDragBar
             this.dSkinDragBar.Controls.Add(this.picLogo);
             this.dSkinDragBar.Controls.Add(this.dSkinPanel9);
-            this.dSkinDragBar.Controls.Add(this.TxtUsernamePl);
+            this.dSkinDragBar.Controls.Add(this.panelSearch);
             this.dSkinDragBar.Controls.Add(this.btnSearch);
             this.dSkinDragBar.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.dSkinDragBar.Location = new Point(0, 0);
@@ -240,11 +240,11 @@ namespace MiviVio
             this.cmbSelect.Size = new Size(28, 26);
             this.cmbSelect.Text = "▼";
             this.cmbSelect.Click += this.cmbSelect_Click;
-            // TxtUsernamePl
-            this.TxtUsernamePl.Controls.Add(this.txtSearch);
-            this.TxtUsernamePl.Location = new Point(395, 16);
-            this.TxtUsernamePl.Name = "TxtUsernamePl";
-            this.TxtUsernamePl.Size = new Size(320, 28);
+            // panelSearch
+            this.panelSearch.Controls.Add(this.txtSearch);
+            this.panelSearch.Location = new Point(395, 16);
+            this.panelSearch.Name = "panelSearch";
+            this.panelSearch.Size = new Size(320, 28);
             // txtSearch
             this.txtSearch.Dock = DockStyle.Fill;
             this.txtSearch.Name = "txtSearch";
@@ -883,7 +883,7 @@ namespace MiviVio
             this.dSkinPanel7.Controls.Add(this.rdbColorPicHeader);
             this.dSkinPanel7.Controls.Add(this.rdbColorPicBtm);
             this.dSkinPanel7.Controls.Add(this.dSkinLabel12);
-            this.dSkinPanel7.Controls.Add(this.rdbColorOpacity);
+            this.dSkinPanel7.Controls.Add(this.trackColorOpacity);
             this.dSkinPanel7.Location = new Point(10, 10);
             this.dSkinPanel7.Name = "dSkinPanel7";
             this.dSkinPanel7.Size = new Size(820, 80);
@@ -921,17 +921,17 @@ namespace MiviVio
             this.dSkinLabel12.Location = new Point(0, 45);
             this.dSkinLabel12.Name = "dSkinLabel12";
             this.dSkinLabel12.Text = "透明度：";
-            // rdbColorOpacity
-            this.rdbColorOpacity.AutoSize = false;
-            this.rdbColorOpacity.Maximum = 155;
-            this.rdbColorOpacity.TickStyle = TickStyle.None;
-            this.rdbColorOpacity.Location = new Point(100, 40);
-            this.rdbColorOpacity.Name = "rdbColorOpacity";
-            this.rdbColorOpacity.Size = new Size(300, 30);
-            this.rdbColorOpacity.ValueChanged += this.rdbColorOpacity_ValueChanged;
+            // trackColorOpacity
+            this.trackColorOpacity.AutoSize = false;
+            this.trackColorOpacity.Maximum = 155;
+            this.trackColorOpacity.TickStyle = TickStyle.None;
+            this.trackColorOpacity.Location = new Point(100, 40);
+            this.trackColorOpacity.Name = "trackColorOpacity";
+            this.trackColorOpacity.Size = new Size(300, 30);
+            this.trackColorOpacity.ValueChanged += this.trackColorOpacity_ValueChanged;
             // panelBtm
             this.panelBtm.Controls.Add(this.picSong);
-            this.panelBtm.Controls.Add(this.btnPriv);
+            this.panelBtm.Controls.Add(this.btnPrev);
             this.panelBtm.Controls.Add(this.btnPlay);
             this.panelBtm.Controls.Add(this.btnNext);
             this.panelBtm.Controls.Add(this.labSongName);
@@ -940,7 +940,7 @@ namespace MiviVio
             this.panelBtm.Controls.Add(this.btnChangeMode);
             this.panelBtm.Controls.Add(this.labPlayMode);
             this.panelBtm.Controls.Add(this.btnVolume);
-            this.panelBtm.Controls.Add(this.panelVolume);
+            this.panelBtm.Controls.Add(this.trackVolume);
             this.panelBtm.Dock = DockStyle.Bottom;
             this.panelBtm.Name = "panelBtm";
             this.panelBtm.Size = new Size(1000, 80);
@@ -950,12 +950,12 @@ namespace MiviVio
             this.picSong.Name = "picSong";
             this.picSong.Size = new Size(64, 64);
             this.picSong.Click += this.picSong_Click;
-            // btnPriv
-            this.btnPriv.Location = new Point(80, 22);
-            this.btnPriv.Name = "btnPriv";
-            this.btnPriv.Size = new Size(56, 36);
-            this.btnPriv.Text = "上一首";
-            this.btnPriv.MouseClick += this.btnPriv_MouseClick;
+            // btnPrev
+            this.btnPrev.Location = new Point(80, 22);
+            this.btnPrev.Name = "btnPrev";
+            this.btnPrev.Size = new Size(56, 36);
+            this.btnPrev.Text = "上一首";
+            this.btnPrev.MouseClick += this.btnPrev_MouseClick;
             // btnPlay
             this.btnPlay.Location = new Point(140, 22);
             this.btnPlay.Name = "btnPlay";
@@ -1008,15 +1008,15 @@ namespace MiviVio
             this.btnVolume.Size = new Size(65, 30);
             this.btnVolume.Text = "音量";
             this.btnVolume.MouseClick += this.btnVolume_MouseClick;
-            // panelVolume
-            this.panelVolume.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.panelVolume.AutoSize = false;
-            this.panelVolume.Maximum = 100;
-            this.panelVolume.TickStyle = TickStyle.None;
-            this.panelVolume.Location = new Point(920, 44);
-            this.panelVolume.Name = "panelVolume";
-            this.panelVolume.Size = new Size(75, 30);
-            this.panelVolume.ValueChanged += this.panelVolume_ValueChanged;
+            // trackVolume
+            this.trackVolume.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.trackVolume.AutoSize = false;
+            this.trackVolume.Maximum = 100;
+            this.trackVolume.TickStyle = TickStyle.None;
+            this.trackVolume.Location = new Point(920, 44);
+            this.trackVolume.Name = "trackVolume";
+            this.trackVolume.Size = new Size(75, 30);
+            this.trackVolume.ValueChanged += this.trackVolume_ValueChanged;
             // musicMenu
             this.musicMenu.Items.AddRange(new ToolStripItem[] {
             this.toolMenuWy,
@@ -1042,7 +1042,7 @@ namespace MiviVio
             this.musicMenu.ItemClicked += this.musicMenu_ItemClicked;
             // gridMenu
             this.gridMenu.Items.AddRange(new ToolStripItem[] {
-            this.privPageMenuItem,
+            this.prevPageMenuItem,
             this.nextPageMenuItem,
             this.downQuickMenuItem,
             this.copyNameMenuItem,
@@ -1136,10 +1136,10 @@ namespace MiviVio
             this.toolMenuXmly.Name = "toolMenuXmly";
             this.toolMenuXmly.Tag = "xmly";
             this.toolMenuXmly.Text = "喜马拉雅";
-            // privPageMenuItem
-            this.privPageMenuItem.Name = "privPageMenuItem";
-            this.privPageMenuItem.Text = "上一页";
-            this.privPageMenuItem.Click += this.privPageMenuItem_Click;
+            // prevPageMenuItem
+            this.prevPageMenuItem.Name = "prevPageMenuItem";
+            this.prevPageMenuItem.Text = "上一页";
+            this.prevPageMenuItem.Click += this.prevPageMenuItem_Click;
             // nextPageMenuItem
             this.nextPageMenuItem.Name = "nextPageMenuItem";
             this.nextPageMenuItem.Text = "下一页";
@@ -1148,7 +1148,7 @@ namespace MiviVio
             this.downQuickMenuItem.Name = "downQuickMenuItem";
             this.downQuickMenuItem.Tag = "quick";
             this.downQuickMenuItem.Text = "快速下载";
-            this.downQuickMenuItem.Click += this.downFlacMenuItem_Click;
+            this.downQuickMenuItem.Click += this.addDownTaskMenuItem_Click;
             // copyNameMenuItem
             this.copyNameMenuItem.Name = "copyNameMenuItem";
             this.copyNameMenuItem.Tag = "copyName";
@@ -1222,27 +1222,27 @@ namespace MiviVio
             this.无损ToolStripMenuItem.Name = "无损ToolStripMenuItem";
             this.无损ToolStripMenuItem.Tag = "flac";
             this.无损ToolStripMenuItem.Text = "无损品质Flac";
-            this.无损ToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.无损ToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // 无损品质ApeToolStripMenuItem
             this.无损品质ApeToolStripMenuItem.Name = "无损品质ApeToolStripMenuItem";
             this.无损品质ApeToolStripMenuItem.Tag = "ape";
             this.无损品质ApeToolStripMenuItem.Text = "无损品质Ape";
-            this.无损品质ApeToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.无损品质ApeToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // 超品质320KToolStripMenuItem
             this.超品质320KToolStripMenuItem.Name = "超品质320KToolStripMenuItem";
             this.超品质320KToolStripMenuItem.Tag = "sq";
             this.超品质320KToolStripMenuItem.Text = "超品质320K";
-            this.超品质320KToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.超品质320KToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // 高品质192KToolStripMenuItem
             this.高品质192KToolStripMenuItem.Name = "高品质192KToolStripMenuItem";
             this.高品质192KToolStripMenuItem.Tag = "hq";
             this.高品质192KToolStripMenuItem.Text = "高品质192K";
-            this.高品质192KToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.高品质192KToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // 低品质128KToolStripMenuItem
             this.低品质128KToolStripMenuItem.Name = "低品质128KToolStripMenuItem";
             this.低品质128KToolStripMenuItem.Tag = "lq";
             this.低品质128KToolStripMenuItem.Text = "低品质128K";
-            this.低品质128KToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.低品质128KToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // downMenuItem
             this.downMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.无损ToolStripMenuItem,
@@ -1256,27 +1256,27 @@ namespace MiviVio
             this.优先FlacToolStripMenuItem.Name = "优先FlacToolStripMenuItem";
             this.优先FlacToolStripMenuItem.Tag = "allflac";
             this.优先FlacToolStripMenuItem.Text = "Flac优先";
-            this.优先FlacToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.优先FlacToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // ape优先ToolStripMenuItem
             this.ape优先ToolStripMenuItem.Name = "ape优先ToolStripMenuItem";
             this.ape优先ToolStripMenuItem.Tag = "allape";
             this.ape优先ToolStripMenuItem.Text = "Ape优先";
-            this.ape优先ToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.ape优先ToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // 优先320KToolStripMenuItem
             this.优先320KToolStripMenuItem.Name = "优先320KToolStripMenuItem";
             this.优先320KToolStripMenuItem.Tag = "allsq";
             this.优先320KToolStripMenuItem.Text = "320K优先";
-            this.优先320KToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.优先320KToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // 优先192KToolStripMenuItem
             this.优先192KToolStripMenuItem.Name = "优先192KToolStripMenuItem";
             this.优先192KToolStripMenuItem.Tag = "allhq";
             this.优先192KToolStripMenuItem.Text = "192K优先";
-            this.优先192KToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.优先192KToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // 优先128KToolStripMenuItem
             this.优先128KToolStripMenuItem.Name = "优先128KToolStripMenuItem";
             this.优先128KToolStripMenuItem.Tag = "alllq";
             this.优先128KToolStripMenuItem.Text = "128K优先";
-            this.优先128KToolStripMenuItem.Click += this.downFlacMenuItem_Click;
+            this.优先128KToolStripMenuItem.Click += this.addDownTaskMenuItem_Click;
             // downAllMenuItem
             this.downAllMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.优先FlacToolStripMenuItem,

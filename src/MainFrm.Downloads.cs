@@ -152,7 +152,7 @@ namespace MiviVio
         /// <summary>
         /// 搜索上一页
         /// </summary>
-        private void privPageMenuItem_Click(object sender, EventArgs e)
+        private void prevPageMenuItem_Click(object sender, EventArgs e)
         {
             // Page 1 is the lowest page; the handler does nothing there.
             if (_pageIndex <= 1)
@@ -259,9 +259,9 @@ namespace MiviVio
         /// <summary>
         /// 添加下载任务
         /// </summary>
-        private void downFlacMenuItem_Click(object sender, EventArgs e)
+        private void addDownTaskMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem downMenuItem = (ToolStripMenuItem)sender;
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
             // The no-results row stands for no song.
             if (_srList == null || _srList.Count <= 0)
             {
@@ -269,7 +269,7 @@ namespace MiviVio
             }
             // Tags that start with "all" queue every grid row; any other tag queues only the
             // selected rows. The full tag goes on to AddDownTask as the quality type.
-            if (downMenuItem.Tag.ToString().StartsWith("all", StringComparison.Ordinal))
+            if (menuItem.Tag.ToString().StartsWith("all", StringComparison.Ordinal))
             {
                 foreach (DataGridViewRow row in mySearchGrid.Rows)
                 {
@@ -280,7 +280,7 @@ namespace MiviVio
                         return;
                     // A failed row is logged with its 0-based index and song name, and the loop
                     // goes on.
-                    if (!AddDownTask(_srList[downIndex], downMenuItem.Tag.ToString()))
+                    if (!AddDownTask(_srList[downIndex], menuItem.Tag.ToString()))
                         AddLog("第" + downIndex + "号添加任务失败：" + _srList[downIndex].SongName);
                 }
             }
@@ -291,7 +291,7 @@ namespace MiviVio
                     int downIndex = Convert.ToInt32(row.Cells[0].Value) - 1;
                     if (_srList[downIndex].Type == "bdy" || _srList[downIndex].Type == "yyt" || _srList[downIndex].Type == "xly")
                         return;
-                    if (!AddDownTask(_srList[downIndex], downMenuItem.Tag.ToString()))
+                    if (!AddDownTask(_srList[downIndex], menuItem.Tag.ToString()))
                         AddLog("第" + downIndex + "号添加任务失败：" + _srList[downIndex].SongName);
                 }
             }
@@ -678,9 +678,9 @@ namespace MiviVio
                     break;
                 }
 
-                // index1 copies i so each delegate below uses this pass's row, since i changes
+                // rowIndex copies i so each delegate below uses this pass's row, since i changes
                 // later.
-                int index1 = i;
+                int rowIndex = i;
                 TaskInfo taskInfo = _list[i];
                 IntPtr taskIntPtr = taskInfo.TaskIntPtr;
                 Xl.DownTaskInfo dwDownTaskInfo = taskInfo.DwDownTaskInfo;
@@ -705,18 +705,18 @@ namespace MiviVio
                     case Xl.DownTaskStatus.TscError:
                         ControlThreadSafe(mySearchGrid, delegate
                          {
-                             myDowngrid.Rows[index1].Cells[2].Value = "下载失败";
+                             myDowngrid.Rows[rowIndex].Cells[2].Value = "下载失败";
                              if (Xl.XL_StopTask(taskInfo.TaskIntPtr))
                              {
                                  if (taskInfo.TaskParam.szTaskUrl == taskInfo.SrResult.CopyUrl)
                                  {
                                      Xl.XL_DeleteTask(taskInfo.TaskIntPtr);
                                      Xl.XL_DelTempFile(taskInfo.TaskParam);
-                                     myDowngrid.Rows[index1].Cells[2].Value = "已删除";
+                                     myDowngrid.Rows[rowIndex].Cells[2].Value = "已删除";
                                      AddLog(taskInfo.DwDownTaskInfo.fail_code.ToString());
                                      _downNum--;
                                      _list.Remove(taskInfo);
-                                     myDowngrid.Rows.RemoveAt(index1);
+                                     myDowngrid.Rows.RemoveAt(rowIndex);
                                  }
                                  else
                                  {
@@ -740,14 +740,14 @@ namespace MiviVio
                             // nSpeed 2,097,152 shows "2 MB/s" and 512,000 shows "500 KB/s".
                             if (dwDownTaskInfo.nSpeed / 1024 > 1000)
                             {
-                                myDowngrid.Rows[index1].Cells[1].Value = Math.Round(dwDownTaskInfo.nSpeed / 1024.0 / 1024.0, 2) + " MB/s";
+                                myDowngrid.Rows[rowIndex].Cells[1].Value = Math.Round(dwDownTaskInfo.nSpeed / 1024.0 / 1024.0, 2) + " MB/s";
                             }
                             else
                             {
-                                myDowngrid.Rows[index1].Cells[1].Value = (dwDownTaskInfo.nSpeed / 1024) + " KB/s";
+                                myDowngrid.Rows[rowIndex].Cells[1].Value = (dwDownTaskInfo.nSpeed / 1024) + " KB/s";
                             }
                             // fPercent is scaled by 100 and truncated, so 0.456 shows "45%".
-                            myDowngrid.Rows[index1].Cells[2].Value = (int)(dwDownTaskInfo.fPercent * 100) + "%";
+                            myDowngrid.Rows[rowIndex].Cells[2].Value = (int)(dwDownTaskInfo.fPercent * 100) + "%";
                         });
                         break;
 
@@ -764,9 +764,9 @@ namespace MiviVio
                         Xl.XL_DeleteTask(taskInfo.TaskIntPtr);
                         ControlThreadSafe(mySearchGrid, delegate
                         {
-                            myDowngrid.Rows[index1].Cells[2].Value = "下载完毕";
+                            myDowngrid.Rows[rowIndex].Cells[2].Value = "下载完毕";
                             _list.Remove(taskInfo);
-                            myDowngrid.Rows.RemoveAt(index1);
+                            myDowngrid.Rows.RemoveAt(rowIndex);
                         });
 
                         // 修改其文件名、添加其属性
@@ -798,7 +798,7 @@ namespace MiviVio
                         ControlThreadSafe(mySearchGrid, delegate
                         {
                             // Shows the "preparing" text while the task waits to begin.
-                            myDowngrid.Rows[index1].Cells[2].Value = "准备下载";
+                            myDowngrid.Rows[rowIndex].Cells[2].Value = "准备下载";
                         });
                         break;
 

@@ -41,7 +41,7 @@ namespace MiviVio
 
             // These three controls are made transparent so the tinted panel behind them shows
             // through.
-            panelVolume.BackColor = dSkinDragBar.BackColor =
+            trackVolume.BackColor = dSkinDragBar.BackColor =
             timeProgress.BackColor = System.Drawing.Color.Transparent;
 
             // ColorOpacity is used as the alpha channel, so it must lie in 0–255 or Color.FromArgb
@@ -186,7 +186,7 @@ namespace MiviVio
         /// Moves to the previous track and wraps below the first row to the last one. With 5
         /// results at index 0, index -1 plays row 4. Play mode is not consulted here.
         /// </summary>
-        private void btnPriv_MouseClick(object sender, DSkin.DirectUI.DuiMouseEventArgs e)
+        private void btnPrev_MouseClick(object sender, DSkin.DirectUI.DuiMouseEventArgs e)
         {
             if (_srList == null)
             {
@@ -266,13 +266,13 @@ namespace MiviVio
         /// Slider values are divided by 100 to give Bass's 0.0–1.0 volume. The early return while
         /// muted keeps the mute button's slider reset to 0 from overwriting _currentVolume.
         /// </summary>
-        private void panelVolume_ValueChanged(object sender, EventArgs e)
+        private void trackVolume_ValueChanged(object sender, EventArgs e)
         {
             if (_isSilent)
             {
                 return;
             }
-            int volume = panelVolume.Value;
+            int volume = trackVolume.Value;
             try
             {
                 // _currentVolume only changes when Bass accepts the new level, so it always holds
@@ -301,7 +301,7 @@ namespace MiviVio
                 if (Un4seen.Bass.Bass.BASS_ChannelSetAttribute(_stream, Un4seen.Bass.BASSAttribute.BASS_ATTRIB_VOL, 0.0f))
                 {
                     _isSilent = true;
-                    panelVolume.Value = 0;
+                    trackVolume.Value = 0;
                     btnVolume.NormalImage = MiviVio.Properties.Resources.sound_2;
                     btnVolume.HoverImage = MiviVio.Properties.Resources.sound_2hover;
                     btnVolume.PressedImage = MiviVio.Properties.Resources.soundhover;
@@ -312,7 +312,7 @@ namespace MiviVio
                 if (Un4seen.Bass.Bass.BASS_ChannelSetAttribute(_stream, Un4seen.Bass.BASSAttribute.BASS_ATTRIB_VOL, _currentVolume / 100.0f))
                 {
                     _isSilent = false;
-                    panelVolume.Value = _currentVolume;
+                    trackVolume.Value = _currentVolume;
                     btnVolume.NormalImage = MiviVio.Properties.Resources.sound;
                     btnVolume.HoverImage = MiviVio.Properties.Resources.soundhover;
                     btnVolume.PressedImage = MiviVio.Properties.Resources.sound_2hover;

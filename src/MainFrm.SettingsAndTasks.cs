@@ -50,11 +50,11 @@ namespace MiviVio
                 }
                 else
                 {
-                    var dig = new ColorDialog();
-                    if (dig.ShowDialog() == DialogResult.OK)
+                    var dialog = new ColorDialog();
+                    if (dialog.ShowDialog() == DialogResult.OK)
                     {
                         i = 0;
-                        color = dig.Color;
+                        color = dialog.Color;
                     }
                     _isShowed = true;
                 }
@@ -101,11 +101,11 @@ namespace MiviVio
             }
         }
 
-        private void rdbColorOpacity_ValueChanged(object sender, EventArgs e)
+        private void trackColorOpacity_ValueChanged(object sender, EventArgs e)
         {
             // The value is saved immediately, and the background is repainted only when not
             // initialising.
-            Properties.Settings.Default.ColorOpacity = rdbColorOpacity.Value;
+            Properties.Settings.Default.ColorOpacity = trackColorOpacity.Value;
             Properties.Settings.Default.Save();
             if (!_isInit){
                 ChangeBackColor();

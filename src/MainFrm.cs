@@ -121,9 +121,9 @@ namespace MiviVio
         private DuiLabel labSongName;
         private DuiButton btnNext;
         private DuiButton btnPlay;
-        private DuiButton btnPriv;
+        private DuiButton btnPrev;
         private DSkinTrackBar timeProgress;
-        private DSkinTrackBar panelVolume;
+        private DSkinTrackBar trackVolume;
         private DSkinDragBar dSkinDragBar;
         private DSkinTabControl myMainTab;
         private DSkinTabBar dSkinTabBar1;
@@ -198,7 +198,7 @@ namespace MiviVio
         private DSkinLabel dSkinLabel9;
         private DSkinRadioButton rdbNameUser;
         private DSkinContextMenuStrip gridMenu;
-        private ToolStripMenuItem privPageMenuItem;
+        private ToolStripMenuItem prevPageMenuItem;
         private ToolStripMenuItem nextPageMenuItem;
         private ToolStripMenuItem downQuickMenuItem;
         private ToolStripMenuItem copyNameMenuItem;
@@ -233,7 +233,7 @@ namespace MiviVio
         private DSkinRadioButton rdbColorPicBtm;
         private DSkinLabel dSkinLabel11;
         private DSkinRadioButton rdbColorPic;
-        private DSkinTrackBar rdbColorOpacity;
+        private DSkinTrackBar trackColorOpacity;
         private DSkinLabel dSkinLabel12;
         private DSkinRadioButton rdbColorPicHeader;
         private DataGridViewTextBoxColumn Column11;
@@ -248,7 +248,7 @@ namespace MiviVio
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private DSkinButton picLogo;
-        private DSkinPanel TxtUsernamePl;
+        private DSkinPanel panelSearch;
         private DSkinTextBox txtSearch;
         private DSkinPanel dSkinPanel9;
         private DSkinButton cmbSelect;
@@ -651,7 +651,7 @@ namespace MiviVio
                 BackgroundImage = Image.FromFile(Settings.Default.BackImagePath);
             // Volume and play mode are restored here, before any playback can start.
             _currentVolume = Settings.Default.LastVolume;
-            panelVolume.Value = _currentVolume;
+            trackVolume.Value = _currentVolume;
 
             _playMode = Settings.Default.LastPlayMode;
             InitPlayMode();
@@ -714,7 +714,7 @@ namespace MiviVio
             rdbColorPic.Checked = Settings.Default.MainColorMode == 1;//使用图片
             rdbColorPicHeader.Checked = Settings.Default.MainColorMode == 2;//图片色调平均值
             rdbColorPicBtm.Checked = Settings.Default.MainColorMode == 3;//第二张图片
-            rdbColorOpacity.Value = Settings.Default.ColorOpacity;
+            trackColorOpacity.Value = Settings.Default.ColorOpacity;
             chbCopy.Checked = Settings.Default.CopySetting;
             chbUpdate.Checked = Settings.Default.UpdateSetting;
 

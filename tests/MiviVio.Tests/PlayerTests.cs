@@ -112,9 +112,9 @@ namespace MiviVio.Tests
                 Assert.Equal("Mira;Kai - Road Home", Playing(window));
                 window.Click("btnNext");
                 Assert.Equal("Lin Yi - Blue Road", Playing(window));
-                window.Click("btnPriv");
+                window.Click("btnPrev");
                 Assert.Equal("Mira;Kai - Road Home", Playing(window));
-                window.Click("btnPriv");
+                window.Click("btnPrev");
                 Assert.Equal("AC/DC Tribute - Thunder Road", Playing(window));
             }
         }
@@ -170,7 +170,7 @@ namespace MiviVio.Tests
             {
                 window.Search("Road Home");
                 window.DoubleClick(0);
-                var volume = window.Get<DSkinTrackBar>("panelVolume");
+                var volume = window.Get<DSkinTrackBar>("trackVolume");
                 window.UI(() => volume.Value = 30);
                 Assert.Equal(30, window.Get<int>("_currentVolume"));
                 window.Click("btnVolume");

@@ -48,11 +48,11 @@ namespace MiviVio.Tests
                 window.Search(" ");
                 Assert.Equal(10, window.Rows("mySearchGrid"));
                 // There is no page before the first.
-                window.Menu("privPageMenuItem");
+                window.Menu("prevPageMenuItem");
                 Assert.Equal(1, window.Get<int>("_pageIndex"));
                 window.Searching(() => window.Menu("nextPageMenuItem"));
                 Assert.Equal(new[] { "Echo Valley", "Road Home" }, window.Songs.Select(s => s.SongName));
-                window.Searching(() => window.Menu("privPageMenuItem"));
+                window.Searching(() => window.Menu("prevPageMenuItem"));
                 Assert.Equal("Blue Road", window.Songs[0].SongName);
                 Assert.Equal(10, window.Rows("mySearchGrid"));
             }

@@ -83,7 +83,7 @@ namespace MiviVio.Tests
         {
             using (var window = new Window())
             {
-                window.UI(() => window.Get<DSkinTrackBar>("rdbColorOpacity").Value = 40);
+                window.UI(() => window.Get<DSkinTrackBar>("trackColorOpacity").Value = 40);
                 Assert.Equal(40, Settings.Default.ColorOpacity);
                 Assert.Equal(Color.FromArgb(40, 30, 144, 255), Tint(window));
             }
