@@ -959,7 +959,7 @@ namespace MiviVio
                     if (!string.IsNullOrEmpty(taskInfo.SrResult.Year))
                     {
                         tag.Year = Convert.ToUInt32(taskInfo.SrResult.Year.Substring(0, 4));
-                        if (tag.TagTypes == TagLib.TagTypes.Id3v2)
+                        if (tag.TagTypes == TagTypes.Id3v2)
                         {
                             // ID3v2 tags also get the whole Year string in a TDAT frame.
                             TextInformationFrame.Get((TagLib.Id3v2.Tag)tag, "TDAT", true).Text = new[] { taskInfo.SrResult.Year };
@@ -973,7 +973,7 @@ namespace MiviVio
                         tag.Performers = taskInfo.SrResult.AlbumArtist.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                     }
 
-                    if (tag.TagTypes == TagLib.TagTypes.Id3v2)
+                    if (tag.TagTypes == TagTypes.Id3v2)
                     {
                         // Publisher, language, length and subtitle are written only for ID3v2, as
                         // TPUB, TLAN, TLEN and TIT3 frames.

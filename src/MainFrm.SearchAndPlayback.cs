@@ -42,7 +42,7 @@ namespace MiviVio
             // These three controls are made transparent so the tinted panel behind them shows
             // through.
             trackVolume.BackColor = dSkinDragBar.BackColor =
-            timeProgress.BackColor = System.Drawing.Color.Transparent;
+            timeProgress.BackColor = Color.Transparent;
 
             // ColorOpacity is used as the alpha channel, so it must lie in 0–255 or Color.FromArgb
             // throws.
@@ -85,14 +85,14 @@ namespace MiviVio
         {
             // Each entry gets a timestamp prefix and a CRLF ending, so one call writes one line.
             str = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + str + "\r\n";
-            string path = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "log");
+            string path = Path.Combine(Application.StartupPath, "log");
             // Entries go to a per-day file named by date inside a "log" folder beside the
             // executable; errors while appending are ignored so logging cannot end the caller.
-            if (System.IO.Directory.Exists(path))
+            if (Directory.Exists(path))
             {
                 try
                 {
-                    System.IO.File.AppendAllText(System.IO.Path.Combine(path, DateTime.Now.ToString("yyyy_MM_dd") + ".log"), str, System.Text.Encoding.Default);
+                    File.AppendAllText(Path.Combine(path, DateTime.Now.ToString("yyyy_MM_dd") + ".log"), str, Encoding.Default);
                 }
                 catch (Exception)
                 {
@@ -102,12 +102,12 @@ namespace MiviVio
             {
                 // On the first call the folder does not exist yet, so the day's file is created
                 // here and the entry written directly.
-                System.IO.Directory.CreateDirectory(path);
-                path = System.IO.Path.Combine(path, DateTime.Now.ToString("yyyy_MM_dd") + ".log");
-                System.IO.FileStream fs = System.IO.File.Create(path);
+                Directory.CreateDirectory(path);
+                path = Path.Combine(path, DateTime.Now.ToString("yyyy_MM_dd") + ".log");
+                FileStream fs = File.Create(path);
                 // Uses the system default ANSI encoding, matching the append branch, so one day's
                 // file keeps a single encoding.
-                fs.Write(System.Text.Encoding.Default.GetBytes(str), 0, System.Text.Encoding.Default.GetBytes(str).Length);
+                fs.Write(Encoding.Default.GetBytes(str), 0, Encoding.Default.GetBytes(str).Length);
                 fs.Close();
             }
         }
@@ -414,23 +414,23 @@ namespace MiviVio
                 if (_searchText.Contains("album"))
                 {
                     subTitle = "album";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=album/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=album/)\d+").Value;
                 }
                 else if (_searchText.Contains("artist"))
                 {
                     subTitle = "artist";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=artist/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=artist/)\d+").Value;
 
                 }
                 else if (_searchText.Contains("collect"))
                 {
                     subTitle = "collect";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=collect/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=collect/)\d+").Value;
                 }
                 else
                 {
                     subTitle = "song";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=song/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=song/)\d+").Value;
                 }
                 return;
             }
@@ -457,7 +457,7 @@ namespace MiviVio
                 }
                 // For this host the id always comes from the "id=" query parameter whatever the
                 // kind, and "playlist" links map to the "collect" kind.
-                id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=id=)\d+").Value;
+                id = Regex.Match(_searchText, @"(?<=id=)\d+").Value;
                 return;
             }
 
@@ -468,23 +468,23 @@ namespace MiviVio
                 if (_searchText.Contains("album"))
                 {
                     subTitle = "album";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=album/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=album/)\d+").Value;
                 }
                 else if (_searchText.Contains("artist"))
                 {
                     subTitle = "artist";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=artist/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=artist/)\d+").Value;
 
                 }
                 else if (_searchText.Contains("songlist"))
                 {
                     subTitle = "collect";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=songlist/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=songlist/)\d+").Value;
                 }
                 else
                 {
                     subTitle = "song";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=song/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=song/)\d+").Value;
                 }
                 return;
             }
@@ -495,7 +495,7 @@ namespace MiviVio
                 type = "qq";
                 // This host reads the id after "id=" using \w+, so ids with letters are accepted,
                 // not just digits.
-                id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=id=)\w+").Value;
+                id = Regex.Match(_searchText, @"(?<=id=)\w+").Value;
                 if (_searchText.Contains("album"))
                 {
                     subTitle = "album";
@@ -521,24 +521,24 @@ namespace MiviVio
                 if (_searchText.Contains("album"))
                 {
                     subTitle = "album";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=album/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=album/)\d+").Value;
                 }
                 else if (_searchText.Contains("mingxing"))
                 {
                     subTitle = "artist";
                     // Artist ids here may contain letters (\w+), and collect ids are the digits
                     // after "pl_".
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=mingxing/)\w+").Value;
+                    id = Regex.Match(_searchText, @"(?<=mingxing/)\w+").Value;
                 }
                 else if (_searchText.Contains("fang"))
                 {
                     subTitle = "collect";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=pl_)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=pl_)\d+").Value;
                 }
                 else
                 {
                     subTitle = "song";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=yinyue/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=yinyue/)\d+").Value;
                 }
                 return;
             }
@@ -549,22 +549,22 @@ namespace MiviVio
                 if (_searchText.Contains("album"))
                 {
                     subTitle = "album";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=album/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=album/)\d+").Value;
                 }
                 else if (_searchText.Contains("zhubo"))
                 {
                     subTitle = "artist";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=zhubo/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=zhubo/)\d+").Value;
                 }
                 else if (_searchText.Contains("sound"))
                 {
                     subTitle = "song";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=sound/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=sound/)\d+").Value;
                 }
                 else
                 {
                     subTitle = "song";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=song/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=song/)\d+").Value;
                 }
                 return;
             }
@@ -577,23 +577,23 @@ namespace MiviVio
                     subTitle = "album";
                     // Album, artist and collect ids each come after a distinct two-segment path
                     // prefix, such as "album/single/".
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=album/single/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=album/single/)\d+").Value;
                 }
                 else if (_searchText.Contains("singer"))
                 {
                     subTitle = "artist";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=singer/home/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=singer/home/)\d+").Value;
                 }
                 else if (_searchText.Contains("special"))
                 {
                     subTitle = "collect";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=special/single/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=special/single/)\d+").Value;
                 }
                 else
                 {
                     subTitle = "song";
                     // Song links for this host take their id from the digits after "album/".
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=album/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=album/)\d+").Value;
                 }
                 return;
             }
@@ -601,7 +601,7 @@ namespace MiviVio
             {
                 // 多米
                 type = "dm";
-                id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=id=)\d+").Value;
+                id = Regex.Match(_searchText, @"(?<=id=)\d+").Value;
                 if (_searchText.Contains("album"))
                 {
                     subTitle = "album";
@@ -630,7 +630,7 @@ namespace MiviVio
                     // Channel links may carry an optional page parameter, and the id becomes
                     // "channel_page" with page 1 as the default. "channel/42?page=3" gives "42_3";
                     // "channel/42" gives "42_1".
-                    var match = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=channel/)(\d+)(?:\W*page=(\d+))?");
+                    var match = Regex.Match(_searchText, @"(?<=channel/)(\d+)(?:\W*page=(\d+))?");
                     if (string.IsNullOrEmpty(match.Groups[2].Value))
                     {
                         id = match.Groups[1].Value + "_" + 1;
@@ -643,17 +643,17 @@ namespace MiviVio
                 else if (_searchText.Contains("user"))
                 {
                     subTitle = "artist";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=user/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=user/)\d+").Value;
                 }
                 else if (_searchText.Contains("special"))
                 {
                     subTitle = "collect";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=special/single/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=special/single/)\d+").Value;
                 }
                 else
                 {
                     subTitle = "song";
-                    id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=sound/)\d+").Value;
+                    id = Regex.Match(_searchText, @"(?<=sound/)\d+").Value;
                 }
                 return;
             }
@@ -664,7 +664,7 @@ namespace MiviVio
                 subTitle = "song";
                 // Links to this host are always treated as a single item, identified by the digits
                 // after "video/".
-                id = System.Text.RegularExpressions.Regex.Match(_searchText, @"(?<=video/)\d+").Value;
+                id = Regex.Match(_searchText, @"(?<=video/)\d+").Value;
                 return;
             }
             else
@@ -911,9 +911,9 @@ namespace MiviVio
                                 DSkin.Controls.DSkinLabel label = new DSkin.Controls.DSkinLabel();
                                 label.AutoSize = false;
                                 label.Text = lrcStr;
-                                label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-                                label.Size = new System.Drawing.Size(this.myLrcPanel.Width, 30);
-                                label.BackColor = System.Drawing.Color.Transparent;
+                                label.TextAlign = ContentAlignment.MiddleCenter;
+                                label.Size = new Size(this.myLrcPanel.Width, 30);
+                                label.BackColor = Color.Transparent;
                                 label.ForeColor = _lrcColor;
                                 // Each label starts 30 pixels high and grows to 60 or 90 pixels
                                 // when the measured text is wider than one or two usable panel
@@ -930,7 +930,7 @@ namespace MiviVio
                                 // The first label is centred vertically in the panel and each
                                 // later one sits at the previous label's Bottom, so labels stack
                                 // in the same order as _txts and its matching _times.
-                                label.Location = new System.Drawing.Point(0, this.myLrcPanel.Controls.Count == 0 ? this.myLrcPanel.Height / 2 - label.Height / 2 : this.myLrcPanel.Controls[this.myLrcPanel.Controls.Count - 1].Bottom);
+                                label.Location = new Point(0, this.myLrcPanel.Controls.Count == 0 ? this.myLrcPanel.Height / 2 - label.Height / 2 : this.myLrcPanel.Controls[this.myLrcPanel.Controls.Count - 1].Bottom);
                                 label.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                                 this.myLrcPanel.Controls.Add(label);
                             }
@@ -1008,7 +1008,7 @@ namespace MiviVio
                 // 换皮肤，使用图片做背景
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.Filter = "(*.jpg,*.png,*.jpeg,*.bmp|*.jpg;*.png;*.jpeg;*.bmp";
-                if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (ofd.ShowDialog() == DialogResult.OK)
                 {
                     // The last picture is disposed once replaced, which frees its file.
                     Image oldImage = this.BackgroundImage;
