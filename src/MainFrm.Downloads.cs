@@ -912,7 +912,7 @@ namespace MiviVio
                     else
                     {
                         // Files that are neither ape nor flac get an ID3v2 tag.
-                        tag = (TagLib.Id3v2.Tag)file.GetTag(TagTypes.Id3v2, true);
+                        tag = file.GetTag(TagTypes.Id3v2, true);
                     }
 
                     try

@@ -248,8 +248,6 @@ namespace MiviVio
         private void timeProgress_MouseUp(object sender, MouseEventArgs e)
         {
             _isDrag = false;
-            int posValue = timeProgress.Value;
-
             // 设置拖动
             long lengthByte = Un4seen.Bass.Bass.BASS_ChannelGetLength(_stream);
             // 设置总时长
@@ -257,7 +255,7 @@ namespace MiviVio
             // Seeks in seconds rather than bytes: value × total ÷ Maximum. Value 25 of 100 on a
             // 240-second track gives 60 seconds, passed to the seconds overload of
             // BASS_ChannelSetPosition.
-            double pos = posValue * totalTime / timeProgress.Maximum;
+            double pos = timeProgress.Value * totalTime / timeProgress.Maximum;
 
             Un4seen.Bass.Bass.BASS_ChannelSetPosition(_stream, pos);
         }
@@ -359,7 +357,7 @@ namespace MiviVio
         {
             // The search runs on a thread-pool worker. The button, grid and text box are disabled
             // first so no second search or double-click can run against a half-built list.
-            ThreadPool.QueueUserWorkItem(new WaitCallback((object state) =>
+            ThreadPool.QueueUserWorkItem(state =>
             {
                 ControlThreadSafe(txtSearch, () =>
                 {
@@ -394,7 +392,7 @@ namespace MiviVio
                     btnSearch.Enabled = this.mySearchGrid.Enabled = txtSearch.Enabled = true;
                 });
                 _currentPlayIndex = 0;
-            }));
+            });
         }
 
         /// <summary>
@@ -788,26 +786,26 @@ namespace MiviVio
         /// </summary>
         private void mySearchGrid_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            int rows = e.RowIndex;
+            int rowIndex = e.RowIndex;
             // The range check also rejects header clicks, which report a row index of -1.
             // A failed search leaves _srList null, with only the no-results row to click.
-            if (_srList != null && _srList.Count > rows && rows >= 0)
+            if (_srList != null && _srList.Count > rowIndex && rowIndex >= 0)
             {
-                if (_srList[rows].Type == "bdy" || _srList[rows].Type == "yyt" || _srList[rows].Type == "xly")
+                if (_srList[rowIndex].Type == "bdy" || _srList[rowIndex].Type == "yyt" || _srList[rowIndex].Type == "xly")
                 {
                     // 百度音乐MV 音悦台MV 喜马拉雅，跳转到网页播放
                     try
                     {
-                        System.Diagnostics.Process.Start(CommonHelper.GetDefaultWebBrowserFilePath(), _srList[rows].SqUrl);
+                        System.Diagnostics.Process.Start(CommonHelper.GetDefaultWebBrowserFilePath(), _srList[rowIndex].SqUrl);
                     }
                     catch (Exception)
                     {
-                        System.Diagnostics.Process.Start("iexplore.exe", _srList[rows].SqUrl);
+                        System.Diagnostics.Process.Start("iexplore.exe", _srList[rowIndex].SqUrl);
                     }
                 }
                 else
                 {
-                    Play(rows);
+                    Play(rowIndex);
                 }
             }
         }
@@ -1021,8 +1019,6 @@ namespace MiviVio
             else if (e.Button.Name == "btnSetting")
             {
                 // 打赏
-                Point p = this.PointToScreen(e.Button.Location);
-                p.Y = p.Y + e.Button.Size.Height + 1;
                 try
                 {
                     // Opens the support page in the default browser, with the same iexplore.exe

@@ -155,10 +155,10 @@ namespace MiviVio
                             _downNum--;
                         }
                         task.UserPause = true;
-                        ControlThreadSafe(myDowngrid, new MethodInvoker(() =>
+                        ControlThreadSafe(myDowngrid, () =>
                         {
                             myDowngrid.Rows[index].Cells[2].Value = "用户暂停";
-                        }));
+                        });
                     }
                 }
             }
@@ -186,10 +186,10 @@ namespace MiviVio
                                 _downNum++;
                         }
                         task.UserPause = false;
-                        ControlThreadSafe(myDowngrid, new MethodInvoker(() =>
+                        ControlThreadSafe(myDowngrid, () =>
                         {
                             myDowngrid.Rows[index].Cells[2].Value = "准备下载";
-                        }));
+                        });
                     }
                 }
             }
@@ -210,11 +210,11 @@ namespace MiviVio
                         // same index, so the two stay in step.
                         Xl.XL_DeleteTask(task.TaskIntPtr);
                         Xl.XL_DelTempFile(task.TaskParam);
-                        ControlThreadSafe(myDowngrid, new MethodInvoker(() =>
+                        ControlThreadSafe(myDowngrid, () =>
                         {
                             _list.Remove(task);
                             myDowngrid.Rows.RemoveAt(index);
-                        }));
+                        });
                     }
                 }
             }

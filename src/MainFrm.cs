@@ -417,8 +417,7 @@ namespace MiviVio
                                 btnNext_MouseClick(btnNext, null);
                                 break;
                             case 1:
-                                var now = DateTime.Now;
-                                Play(new Random(now.Millisecond).Next(0, _srList.Count));
+                                Play(new Random(DateTime.Now.Millisecond).Next(0, _srList.Count));
                                 break;
                             default:
                                 // Repeat mode replays _currentPlayIndex, first resetting it to 0
@@ -729,8 +728,7 @@ namespace MiviVio
             // When this option is on, the clipboard text is put into the search box at start-up.
             if (chbCopy.Checked)
             {
-                var txt = Clipboard.GetText();
-                txtSearch.Text = txt;
+                txtSearch.Text = Clipboard.GetText();
             }
             // Focus goes to the search box so the user can type at once.
             ActiveControl = txtSearch;
