@@ -112,7 +112,7 @@ namespace MusicSource
             try
             {
                 string path = context.Request.Url.AbsolutePath;
-                string base_ = context.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
+                string baseUrl = context.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
                 var query = context.Request.QueryString;
                 string name = Path.GetFileNameWithoutExtension(path);
                 // The song an /audio/ID/... or /lrc/ID.lrc path names, if any.
@@ -122,7 +122,7 @@ namespace MusicSource
                 {
                     string key = query["key"] ?? "";
                     var found = Songs.Where(s => Text(s).Any(t => t.IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0));
-                    body = Json(Page(found, query["page"]), query["type"], null, base_);
+                    body = Json(Page(found, query["page"]), query["type"], null, baseUrl);
                 }
                 else if (path == "/get")
                 {
@@ -145,7 +145,7 @@ namespace MusicSource
                             found = Songs.Where(s => s[0] == id[0]);
                             break;
                     }
-                    body = Json(Page(found, page), query["type"], query["kind"] == "collect" && collect != null ? collect[1] : null, base_);
+                    body = Json(Page(found, page), query["type"], query["kind"] == "collect" && collect != null ? collect[1] : null, baseUrl);
                 }
                 else if (path.StartsWith("/audio/", StringComparison.Ordinal) && song != null)
                 {
@@ -176,7 +176,7 @@ namespace MusicSource
                     body = Encoding.UTF8.GetBytes(new JavaScriptSerializer().Serialize(new Dictionary<string, string>
                     {
                         { "Verson", Version },
-                        { "DownUrl", base_ + "download.html" },
+                        { "DownUrl", baseUrl + "download.html" },
                         { "Info", "Version " + Version }
                     }));
                 }
@@ -224,12 +224,12 @@ namespace MusicSource
         /// Songs as JSON SongResults of source type; the aggregate source "ll" marks each song
         /// with its album's home source instead.
         /// </summary>
-        static byte[] Json(IEnumerable<string[]> songs, string type, string collectName, string base_)
+        static byte[] Json(IEnumerable<string[]> songs, string type, string collectName, string baseUrl)
         {
             var list = songs.Select(s =>
             {
                 string[] album = Album(s);
-                string audio = base_ + "audio/" + s[0] + "/";
+                string audio = baseUrl + "audio/" + s[0] + "/";
                 Func<string, string> url = q => s[5].Split(',').Contains(q) ? audio + q + ".mp3" : "";
                 int seconds = Convert.ToInt32(s[4]);
                 return new Dictionary<string, string>
@@ -257,10 +257,10 @@ namespace MusicSource
                     { "HqUrl", url("hq") },
                     { "LqUrl", url("lq") },
                     { "CopyUrl", audio + s[5].Split(',')[0] + ".mp3" },
-                    { "PicUrl", base_ + "pic/" + album[0] + ".jpg" },
-                    { "LrcUrl", base_ + "lrc/" + s[0] + ".lrc" },
-                    { "MvUrl", s[6] == "" ? "" : base_ + "mv/" + s[0] + ".flv" },
-                    { "VideoUrl", s[6] == "" ? "" : base_ + "mv/" + s[0] + ".mp4" },
+                    { "PicUrl", baseUrl + "pic/" + album[0] + ".jpg" },
+                    { "LrcUrl", baseUrl + "lrc/" + s[0] + ".lrc" },
+                    { "MvUrl", s[6] == "" ? "" : baseUrl + "mv/" + s[0] + ".flv" },
+                    { "VideoUrl", s[6] == "" ? "" : baseUrl + "mv/" + s[0] + ".mp4" },
                 };
             }).ToList();
             return Encoding.UTF8.GetBytes(new JavaScriptSerializer().Serialize(list));
