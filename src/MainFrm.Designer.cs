@@ -19,7 +19,7 @@ namespace MiviVio
             this.dSkinDragBar = new DSkinDragBar();
             this.picLogo = new DSkinButton();
             this.dSkinPanel9 = new DSkinPanel();
-            this.btnSelect = new DSkinLabel();
+            this.labSelect = new DSkinLabel();
             this.cmbSelect = new DSkinButton();
             this.panelSearch = new DSkinPanel();
             this.txtSearch = new DSkinTextBox();
@@ -116,7 +116,7 @@ namespace MiviVio
             this.dSkinLabel22 = new DSkinLabel();
             this.txtLrcTime = new DSkinNumericUpDown();
             this.dSkinPanel13 = new DSkinPanel();
-            this.txtAboutSoft = new DSkinLabel();
+            this.labAboutSoft = new DSkinLabel();
             this.dSkinPanel7 = new DSkinPanel();
             this.dSkinLabel11 = new DSkinLabel();
             this.rdbColorUser = new DSkinRadioButton();
@@ -222,18 +222,18 @@ namespace MiviVio
             this.picLogo.Text = "MiviVio";
             this.picLogo.Click += this.picLogo_Click;
             // dSkinPanel9
-            this.dSkinPanel9.Controls.Add(this.btnSelect);
+            this.dSkinPanel9.Controls.Add(this.labSelect);
             this.dSkinPanel9.Controls.Add(this.cmbSelect);
             this.dSkinPanel9.BorderStyle = BorderStyle.FixedSingle;
             this.dSkinPanel9.Location = new Point(250, 16);
             this.dSkinPanel9.Name = "dSkinPanel9";
             this.dSkinPanel9.Size = new Size(140, 28);
-            // btnSelect
-            this.btnSelect.TextAlign = ContentAlignment.MiddleCenter;
-            this.btnSelect.Location = new Point(0, 0);
-            this.btnSelect.Name = "btnSelect";
-            this.btnSelect.Size = new Size(110, 26);
-            this.btnSelect.Text = "网易云音乐";
+            // labSelect
+            this.labSelect.TextAlign = ContentAlignment.MiddleCenter;
+            this.labSelect.Location = new Point(0, 0);
+            this.labSelect.Name = "labSelect";
+            this.labSelect.Size = new Size(110, 26);
+            this.labSelect.Text = "网易云音乐";
             // cmbSelect
             this.cmbSelect.Location = new Point(110, 0);
             this.cmbSelect.Name = "cmbSelect";
@@ -867,15 +867,15 @@ namespace MiviVio
             this.txtLrcTime.Name = "txtLrcTime";
             this.txtLrcTime.Size = new Size(70, 23);
             // dSkinPanel13
-            this.dSkinPanel13.Controls.Add(this.txtAboutSoft);
+            this.dSkinPanel13.Controls.Add(this.labAboutSoft);
             this.dSkinPanel13.Location = new Point(10, 325);
             this.dSkinPanel13.Name = "dSkinPanel13";
             this.dSkinPanel13.Size = new Size(820, 40);
-            // txtAboutSoft
-            this.txtAboutSoft.AutoSize = true;
-            this.txtAboutSoft.Location = new Point(0, 10);
-            this.txtAboutSoft.Name = "txtAboutSoft";
-            this.txtAboutSoft.Text = "MiviVio 1.0：在线音乐搜索、试听与下载。";
+            // labAboutSoft
+            this.labAboutSoft.AutoSize = true;
+            this.labAboutSoft.Location = new Point(0, 10);
+            this.labAboutSoft.Name = "labAboutSoft";
+            this.labAboutSoft.Text = "MiviVio 1.0：在线音乐搜索、试听与下载。";
             // dSkinPanel7
             this.dSkinPanel7.Controls.Add(this.dSkinLabel11);
             this.dSkinPanel7.Controls.Add(this.rdbColorUser);

@@ -1039,7 +1039,7 @@ namespace MiviVio
         private void musicMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             ToolStripItem tsi = e.ClickedItem;
-            this.btnSelect.Text = tsi.Text;
+            this.labSelect.Text = tsi.Text;
             _type = tsi.Tag.ToString();
         }
 

@@ -239,7 +239,7 @@ namespace MiviVio
         private void cmbSelect_Click(object sender, EventArgs e)
         {
             // Places the menu 24 pixels below the button's top edge and 1 pixel to its left.
-            musicMenu.Show(btnSelect, new Point(-1, 24));
+            musicMenu.Show(labSelect, new Point(-1, 24));
         }
 
         #region 歌词设置

@@ -66,7 +66,7 @@ namespace MiviVio
         int _pageIndex;
         /// <summary>
         /// Search source key, compared with the Tag of each musicMenu item to choose the text shown
-        /// on btnSelect.
+        /// on labSelect.
         /// </summary>
         string _type;
         /// <summary>
@@ -252,7 +252,7 @@ namespace MiviVio
         private DSkinTextBox txtSearch;
         private DSkinPanel dSkinPanel9;
         private DSkinButton cmbSelect;
-        private DSkinLabel btnSelect;
+        private DSkinLabel labSelect;
         private DSkinPanel dSkinPanel10;
         private DSkinCheckBox chbCopy;
         private DSkinLabel dSkinLabel18;
@@ -301,7 +301,7 @@ namespace MiviVio
         private DSkinLabel dSkinLabel22;
         private DSkinCheckBox chbLrcAuto;
         private DSkinPanel dSkinPanel13;
-        private DSkinLabel txtAboutSoft;
+        private DSkinLabel labAboutSoft;
 
         /// <summary>
         /// 构造
@@ -656,13 +656,13 @@ namespace MiviVio
             InitPlayMode();
 
             _type = Settings.Default.SearchType;
-            // Each item whose Tag matches the saved type sets btnSelect's text; with no match, the
+            // Each item whose Tag matches the saved type sets labSelect's text; with no match, the
             // label keeps its design-time text.
             for (var i = 0; i < musicMenu.Items.Count; i++)
             {
                 if (musicMenu.Items[i].Tag.ToString() == _type)
                 {
-                    btnSelect.Text = musicMenu.Items[i].Text;
+                    labSelect.Text = musicMenu.Items[i].Text;
                 }
             }
             // When a specific stored DownBase value is found, a notice is shown and the path box

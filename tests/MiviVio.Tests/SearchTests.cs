@@ -19,7 +19,7 @@ namespace MiviVio.Tests
             using (var window = new Window())
             {
                 window.Raise("musicMenu", "OnItemClicked", new ToolStripItemClickedEventArgs(window.Get<ToolStripItem>("toolMenuQq")));
-                Assert.Equal("QQ音乐", window.Get<DSkinLabel>("btnSelect").Text);
+                Assert.Equal("QQ音乐", window.Get<DSkinLabel>("labSelect").Text);
                 window.Search("road");
                 Assert.Equal(new[] { "Blue Road", "Harbor Lights", "Slow River", "Thunder Road", "Road Home" }, window.Songs.Select(s => s.SongName));
                 Assert.All(window.Songs, s => Assert.Equal("qq", s.Type));

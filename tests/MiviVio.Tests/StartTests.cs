@@ -28,7 +28,7 @@ namespace MiviVio.Tests
             using (var window = new Window())
             {
                 Assert.Equal("随机播放", window.Get<DuiLabel>("labPlayMode").Text);
-                Assert.Equal("QQ音乐", window.Get<DSkinLabel>("btnSelect").Text);
+                Assert.Equal("QQ音乐", window.Get<DSkinLabel>("labSelect").Text);
                 Assert.Equal("/tmp/miviv-music", window.Get<DSkinTextBox>("txtDownBase").Text);
                 Assert.True(window.Get<DSkinRadioButton>("rdbListen128").Checked);
                 Assert.Equal("qq", window.Get<string>("_type"));
